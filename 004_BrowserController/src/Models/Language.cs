@@ -1,0 +1,11 @@
+namespace BrowserController.Models
+{
+    /// <summary>
+    /// Language selection.
+    /// </summary>
+    public enum Language
+    {
+        EN,
+        CN
+    }
+}

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+
+using DevComponents.DotNetBar;
+using MultiLanguage;
+
+namespace MultiLanguage4DotNetBar.DotNetBar
+{
+	/// <summary>
+	/// Adapter for ComboBoxEx that translates each ComboItem's text in place.
+	/// </summary>
+	class MultilingualComboBoxEx : IMultiLanguageControl
+	{
+		public void Change(object control, string baseName)
+		{
+			var ti = control as DevComponents.DotNetBar.Controls.ComboBoxEx;
+			if (null != ti.Items)
+			{
+				for (int i = 0; i < ti.Items.Count; i++)
+				{
+					// Entries that are not ComboItem, such as plain strings, are skipped.
+					var cb = ti.Items[i] as DevComponents.Editors.ComboItem;
+					if (null != cb)
+					{
+						// Unlike the other adapters, this assigns the lookup result directly, even
+						// when it is null.
+						cb.Text = MultiLanguageManager.GetText(cb.Text);
+					}
+				}
+			}
+		}
+
+		public object[] Controls(object control, string baseName) => null;
+
+		public List<LanguageItem> LanguageItems(object control, string baseName)
+		{
+			var ti = control as DevComponents.DotNetBar.Controls.ComboBoxEx;
+			var list = new List<LanguageItem>();
+			if (null != ti.Items)
+			{
+				// Keys are positional, for example "Form1.cbo.Items0", so reordering the items
+				// changes which translation each one receives.
+				int i = 0;
+				try
+				{
+					// The cast throws on a non-ComboItem entry, and the empty catch then keeps
+					// only the items collected up to that point.
+					foreach (DevComponents.Editors.ComboItem cb in ti.Items)
+					{
+						list.Add(new LanguageItem($"{baseName}.{ti.Name}.Items{i++}", cb?.Text));
+					}
+				}
+				catch { }
+			}
+			return list;
+		}
+
+		public string Name(object control)
+		{
+			var c = control as DevComponents.DotNetBar.Controls.ComboBoxEx;
+			return c.Name;
+		}
+
+		public bool ExtendBaseName() => false;
+	}
+}
