@@ -140,7 +140,7 @@ namespace IPChecker
                         string newCookie = "";
                         for (int i = 0; i < ct.Length; i++)
                         {
-                            if (ct[i].Split('=')[0] != item[0] && ct[i].Trim() != "")
+                            if (ct[i].Split('=')[0].Trim() != item[0] && ct[i].Trim() != "")
                             {
                                 newCookie = newCookie + ct[i] + ";";
                             }
@@ -278,7 +278,7 @@ namespace IPChecker
         internal static long JsTimeStamp()
         {
             long Jan1st1970 = 621355968000000000L;
-            DateTime dt = DateTime.Now;
+            DateTime dt = DateTime.UtcNow;
             long ts = (dt.Ticks - Jan1st1970) / 10000;
             return ts;
         }
