@@ -21,9 +21,8 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 					var cb = ti.Items[i] as DevComponents.Editors.ComboItem;
 					if (null != cb)
 					{
-						// Unlike the other adapters, this assigns the lookup result directly, even
-						// when it is null.
-						cb.Text = MultiLanguageManager.GetText(cb.Text);
+						// As in the other adapters, an item with no translation keeps its text.
+						cb.Text = MultiLanguageManager.GetText(cb.Text) ?? cb.Text;
 					}
 				}
 			}

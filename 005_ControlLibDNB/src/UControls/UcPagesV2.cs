@@ -758,6 +758,7 @@ namespace ControlLibDNB.UControls
             this.cbbListFilter2.Size = new System.Drawing.Size(89, 24);
             this.cbbListFilter2.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
             this.cbbListFilter2.TabIndex = 20;
+            this.cbbListFilter2.SelectedIndexChanged += new System.EventHandler(this.cbbGroups_SelectedIndexChanged);
             // 
             // labListFilter2
             // 
