@@ -194,7 +194,7 @@ namespace ChromeController
                     arguments += arg + " ";
                 }
                 Console.WriteLine("浏览器启动参数：" + arguments);
-                var process = BrowserProcess = Process.Start($"\"{browser_path}\"", arguments);
+                var process = BrowserProcess = Process.Start(browser_path, arguments);
                 int temppid = 0;
                 int time_out = 3000;
                 if (isDeviceMode)
@@ -1198,11 +1198,11 @@ namespace ChromeController
                     //处理attribute不存在的情况
                     temp += $"if(obj.{info.attribute}==undefined)" + "{continue;}";
 
-                    if (info.matchType == MatchType.Equal)
-                        temp += $"if(obj.{info.attribute}!='{info.value.Replace("'", Tool.SingleQuotationMarks)}')" + "{continue;}";
-                    else if (info.matchType == MatchType.Contains)
+                    if (info.matchType == MatchType.notext)
+                        temp += $"if(obj.{info.attribute}.indexOf('{info.value.Replace("'", Tool.SingleQuotationMarks)}')>=0)" + "{continue;}";
+                    else if (info.matchType == MatchType.text)
                         temp += $"if(obj.{info.attribute}.indexOf('{info.value.Replace("'", Tool.SingleQuotationMarks)}')<0)" + "{continue;}";
-                    else if (info.matchType == MatchType.Regex)
+                    else if (info.matchType == MatchType.regexp)
                         temp += $"if(obj.{info.attribute}.search(/{info.value.Replace("'", Tool.SingleQuotationMarks)}/i)<0)" + "{continue;}";
                 }
             }
@@ -1355,11 +1355,11 @@ namespace ChromeController
                     //处理attribute不存在的情况
                     temp += $"if(obj.{info.attribute}==undefined)" + "{continue;}";
 
-                    if (info.matchType == MatchType.Equal)
-                        temp += $"if(obj.{info.attribute}!='{info.value.Replace("'", Tool.SingleQuotationMarks)}')" + "{continue;}";
-                    else if (info.matchType == MatchType.Contains)
+                    if (info.matchType == MatchType.notext)
+                        temp += $"if(obj.{info.attribute}.indexOf('{info.value.Replace("'", Tool.SingleQuotationMarks)}')>=0)" + "{continue;}";
+                    else if (info.matchType == MatchType.text)
                         temp += $"if(obj.{info.attribute}.indexOf('{info.value.Replace("'", Tool.SingleQuotationMarks)}')<0)" + "{continue;}";
-                    else if (info.matchType == MatchType.Regex)
+                    else if (info.matchType == MatchType.regexp)
                         temp += $"if(obj.{info.attribute}.search(/{info.value.Replace("'", Tool.SingleQuotationMarks)}/i)<0)" + "{continue;}";
                 }
             }
@@ -1376,7 +1376,7 @@ namespace ChromeController
             else
             {
                 jsFind = $"var arr = new XPathEvaluator().evaluate('{selector.Replace("'", Tool.SingleQuotationMarks)}', {(string.IsNullOrEmpty(parent) ? "document.documentElement" : "window." + parent)}, null, XPathResult.ORDERED_NODE_ITERATOR_TYPE, null); var finds=[];var list=[]; if(arr){{ var node = arr.iterateNext(); while(node)" +
-                    "{ var obj=node; " + temp + " finds.push(obj); node=arr.iterateNext(); } for(var i=0;i<finds.length;i++){var obj=finds[i]; "
+                    "{ var obj=node; node=arr.iterateNext(); " + temp + " finds.push(obj); } for(var i=0;i<finds.length;i++){var obj=finds[i]; "
                + $" list.push(obj.{property});"
                + "}} JSON.stringify(list);";
             }
@@ -2754,10 +2754,11 @@ namespace ChromeController
                     Name = "GetStorage",
                     TheKey = key,
                 };
-                var r = Execute<Result>(cmd);
+                var r = Execute<JsResult>(cmd);
                 var ret = new BrowserResult()
                 {
-                    Success = true
+                    Success = true,
+                    Data = r.Data
                 };
                 return ret;
             }
@@ -2783,7 +2784,8 @@ namespace ChromeController
                 var r = Execute<JsResult>(cmd);
                 var ret = new BrowserResult()
                 {
-                    Success = true
+                    Success = true,
+                    Data = r.Data
                 };
                 return ret;
             }
@@ -2865,6 +2867,33 @@ namespace ChromeController
                     Name = "SetContentSettings",
                     SettingType = type,
                     SettingValue = value
+                };
+                var r = Execute<JsResult>(cmd);
+                result.Success = true;
+            }
+            catch (Exception ex)
+            {
+                result.Error = ex.Message;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Sets the proxy the browser uses; empty credentials mean no proxy login.
+        /// </summary>
+        public BrowserResult SetProxy(string scheme, string host, int port, string username, string password)
+        {
+            var result = new BrowserResult();
+            try
+            {
+                var cmd = new SetProxyCommand()
+                {
+                    Id = Guid.NewGuid().ToString("N"),
+                    Name = "SetProxy",
+                    scheme = scheme,
+                    host = host,
+                    port = port,
+                    username = username,
+                    password = password
                 };
                 var r = Execute<JsResult>(cmd);
                 result.Success = true;
