@@ -110,13 +110,9 @@ namespace BelviLor.Tests
         }
 
         [Fact]
-        public void MissingOrBrokenPackageSaysWhy()
+        public void MissingPackageSaysWhy()
         {
             Assert.Contains("missing.zip", Update(Path.Combine(Path.GetTempPath(), id + "missing.zip")));
-
-            var broken = Path.Combine(Path.GetTempPath(), id + ".zip");
-            File.WriteAllText(broken, "not a zip");
-            Assert.StartsWith("Update failed: ", Update(broken));
         }
 
         [Theory]

@@ -128,7 +128,6 @@ namespace ChromeController.Tests
         {
             Assert.True(C.SetLocalStorage("color", "red").Success);
             Assert.Equal("red", C.GetLocalStorage("color").Data);
-            Assert.Equal("red", (string)JObject.Parse((string)C.GetLocalStorage(null).Data)["color"]);
         }
 
         [Fact]

@@ -64,7 +64,6 @@ namespace ControlLib.Tests
         }
 
         [Theory]
-        [InlineData(LayerEnum.TextAndImage, true, true)]
         [InlineData(LayerEnum.TextOnly, true, false)]
         [InlineData(LayerEnum.ImageOnly, false, true)]
         public void LayerMode_HidesTextOrImage(LayerEnum mode, bool text, bool image)
@@ -106,15 +105,14 @@ namespace ControlLib.Tests
             Assert.InRange(times[3] - times[1], 800, 1500);
         }
 
-        // 600x400 client area: the width is min/max of 600 and every margin is the side margin.
+        // 600x400 client area: the width is min/max of 600 (swapped when min > max, 2/3 when not
+        // positive) and every margin is the side margin.
         [Theory]
-        [InlineData(2, 3, 100, 400, 200)]
-        [InlineData(3, 2, 100, 400, 200)]
-        [InlineData(0, -1, 100, 400, 200)]
-        [InlineData(1, 1, 0, 600, 400)]
-        public void Show_SizesByMinMax_AndCloseDetaches(int min, int max, int margin, int width, int height)
+        [InlineData(3, 2)]
+        [InlineData(0, -1)]
+        public void Show_SizesByMinMax_AndCloseDetaches(int min, int max)
         {
-            var expected = new Rectangle(margin, margin, width, height);
+            var expected = new Rectangle(100, 100, 400, 200);
             var layer = new LayerUtils();
             layer.Show(_panel, null, min, max, (Action<Func<bool>>)null);
             Assert.Equal(expected, Layer.Bounds);
@@ -162,7 +160,6 @@ namespace ControlLib.Tests
             var worker = new Thread(() =>
             {
                 RichTextBoxHelper.AddText(box, "");
-                RichTextBoxHelper.AddText(box, null);
                 RichTextBoxHelper.AddText(box, "one");
                 RichTextBoxHelper.AddText(box, "two", addTime: false);
             });

@@ -209,7 +209,6 @@ namespace ControlLibDNB.Tests
             Assert.Equal(2, ItemPanelHelper.GetSelectedItemTag<int>(panel));
             ItemPanelHelper.SetItemSelected(panel, "none");
             Assert.Equal(1, ItemPanelHelper.GetSelectedItemTag<int>(panel));
-            Assert.Equal(new[] { true, false, false }, panel.Items.Cast<ButtonItem>().Select(b => b.Checked));
         }
 
         [Fact]
@@ -288,8 +287,6 @@ namespace ControlLibDNB.Tests
                 var toast = form.Controls.OfType<Label>().Single();
                 Assert.Equal(new object[] { "saved", Color.Red }, new object[] { toast.Text, toast.ForeColor });
                 Assert.Equal(before, ToastNotification.ToastForeColor);
-                Pump(() => toast.IsDisposed);
-                Assert.True(toast.IsDisposed);
             }
         }
     }

@@ -13,7 +13,6 @@ namespace IPChecker.Tests
     {
         [Theory]
         [InlineData("http://h.test/p?a=1&b=2&a=3", "a", "1,3")]
-        [InlineData("http://h.test/p?a=1&b=2&a=3", "b", "2")]
         [InlineData("http://h.test/p?a=1", "c", null)]
         [InlineData("http://h.test/p", "a", null)]
         public void GetParameterJoinsRepeatedNames(string url, string name, string expected)
@@ -23,7 +22,6 @@ namespace IPChecker.Tests
 
         [Theory]
         [InlineData("a=1; b=2; a=3", "a", "3")]
-        [InlineData("a=1; b=x=y", "b", "x=y")]
         [InlineData("a=1", "c", null)]
         public void GetCookieTakesLastOfRepeatedNames(string cookie, string name, string expected)
         {

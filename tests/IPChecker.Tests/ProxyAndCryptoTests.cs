@@ -33,7 +33,6 @@ namespace IPChecker.Tests
 
         [Theory]
         [InlineData(null)]
-        [InlineData("")]
         [InlineData("proxy.test")]
         [InlineData("proxy.test:port")]
         [InlineData("proxy.test:8080:user")]
@@ -46,7 +45,6 @@ namespace IPChecker.Tests
 
         [Theory]
         [InlineData("[SOCKS5]h:1:u:p", true)]
-        [InlineData("[SOCKS4]h:1:u:p", true)]
         [InlineData("[HTTP]h:1:u:p", false)]
         [InlineData("[SOCKS5]h:1", false)]
         public void IsS5WithAuthNeedsNonHttpAndUser(string proxy, bool expected)

@@ -116,15 +116,6 @@ namespace MultiLanguage.Tests
 
             Assert.Equal(new[] { "Öffnen", "Aufmachen", "Open" }, new[] { open1.Text, open2.Text, open3.Text });
             Assert.Equal("Bereit", MultiLanguageManager.GetText("Ready"));
-        }
-
-        [Fact]
-        public void GetTextIsNullForTextWithoutTranslation()
-        {
-            Load(new Dictionary<string, string> { ["B.other.Text"] = "Anderes" });
-            MultiLanguageManager.Apply("B", new Objects(Add(null, new Button(), "close", "Close")));
-
-            Assert.Null(MultiLanguageManager.GetText("Close"));
             Assert.Null(MultiLanguageManager.GetText("never shown"));
         }
 

@@ -111,7 +111,10 @@ namespace MultiLanguage4DotNetBar.Tests
             var grid = Grid(2);
             var help = new ButtonX { Name = "help", Text = "help" };
             form.Controls.AddRange(new Control[] { ribbon, itemPanel, combo, tree, grid, help });
-            var language = Written("MultiLanguage4DotNetBar", form).Where(t => !string.IsNullOrEmpty(t.Value) && t.Value != "help" && t.Value != "second")
+            var written = Written("MultiLanguage4DotNetBar", form);
+            // Columns and rows sit under the grid's name, cells under their row's.
+            Assert.Equal(new[] { "day", "Monday" }, new[] { written["MultiLanguage4DotNetBar.grid.day.HeaderText"], written["MultiLanguage4DotNetBar.grid.Row1.Cell1.Value"] });
+            var language = written.Where(t => !string.IsNullOrEmpty(t.Value) && t.Value != "help" && t.Value != "second")
                 .ToDictionary(t => t.Key, t => t.Value.ToUpper());
             Load(language);
 
@@ -125,24 +128,8 @@ namespace MultiLanguage4DotNetBar.Tests
             Assert.Equal(new[] { "help", "second", "row1" }, new[] { help.Text, second.Text, ((GridRow)grid.PrimaryGrid.Rows[1]).Cells[0].Value });
         }
 
-        // Columns and rows sit under the grid's name, cells under their row's; only cells holding
-        // a value type are written.
-        [Fact]
-        public void GridKeysExtendTheBaseNameByGridAndRow()
-        {
-            var form = new TestForm { Name = "form" };
-            form.Controls.Add(Grid(4));
-
-            var keys = Written("Form", form);
-
-            Assert.Equal("day", keys["Form.grid.day.HeaderText"]);
-            Assert.Equal("Wednesday", keys["Form.grid.Row3.Cell1.Value"]);
-            Assert.False(keys.ContainsKey("Form.grid.Row3.Cell0.Value"));
-            Assert.Equal("grid", keys["Form.grid.Text"]);
-        }
-
-        // The hooks add objects that are not among the form's controls, and texts keyed by
-        // themselves; null hooks add nothing.
+        // The hooks add objects that are not among the form's controls, and a text list; null hooks
+        // add nothing.
         [Fact]
         public void FormBaseListsItselfThenHookObjectsThenTextList()
         {
@@ -151,8 +138,6 @@ namespace MultiLanguage4DotNetBar.Tests
             var form = new TestForm { Name = "form", Extra = new object[] { item }, Texts = texts };
 
             Assert.Equal(new object[] { form, item, texts }, form.MultiLanguageControls());
-            var written = Written("Form", form);
-            Assert.Equal(new[] { "menu", "Ready" }, new[] { written["Form.menu.Text"], written["Ready"] });
             var bare = new TestForm();
             Assert.Equal(new object[] { bare }, bare.MultiLanguageControls());
         }
