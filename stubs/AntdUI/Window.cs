@@ -18,49 +18,31 @@ namespace AntdUI
     }
 
     /// <summary>
-    /// Title bar: an icon (when one is shown), Text followed by SubText, and the minimize,
-    /// maximize (when MaximizeBox) and close buttons of its form; dragging it moves the form.
+    /// Title bar: the form's icon (when shown), Text followed by SubText, and the minimize,
+    /// maximize (when MaximizeBox) and close buttons of its form.
     /// </summary>
     public class WindowBar : Control
     {
-        private string subText;
-        private bool maximizeBox = true, loading, showIcon = true;
-        private string iconSvg;
-        private Image icon;
-        private int useLeft;
-        private Point dragStart;
-
         public WindowBar()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
             BackColor = Color.White;
         }
 
-        public string SubText { get => subText; set { subText = value; Invalidate(); } }
+        public string SubText { get; set; }
 
-        public bool MaximizeBox { get => maximizeBox; set { maximizeBox = value; Invalidate(); } }
+        public bool MaximizeBox { get; set; } = true;
 
-        /// <summary>
-        /// Shows a busy arc in the icon's place.
-        /// </summary>
-        public bool Loading { get => loading; set { loading = value; Invalidate(); } }
-
-        /// <summary>
-        /// SVG icon markup; this stand-in keeps the icon's place for it but does not draw it.
-        /// </summary>
-        public string IconSvg { get => iconSvg; set { iconSvg = value; Invalidate(); } }
-
-        public Image Icon { get => icon; set { icon = value; Invalidate(); } }
+        // Read by MyWindowBar; this stand-in has no busy state, icon of its own or extra margin.
+        public bool Loading { get; }
+        public string IconSvg { get; }
+        public Image Icon { get; }
+        public int UseLeft { get; }
 
         /// <summary>
-        /// Shows the form's icon when no other icon is set.
+        /// Shows the form's icon.
         /// </summary>
-        public bool ShowIcon { get => showIcon; set { showIcon = value; Invalidate(); } }
-
-        /// <summary>
-        /// Extra left margin, in pixels.
-        /// </summary>
-        public int UseLeft { get => useLeft; set { useLeft = value; Invalidate(); } }
+        public bool ShowIcon { get; set; } = true;
 
         protected override void OnTextChanged(System.EventArgs e)
         {
@@ -75,11 +57,9 @@ namespace AntdUI
             int iconSize = (int)g.MeasureString(Text ?? "Qq", Font).Height, margin = (rect.Height - iconSize) / 2;
             var iconRect = new Rectangle(rect.X + margin, rect.Y + margin, iconSize, iconSize);
             Form form = ShowIcon ? Parent.FindPARENT() : null;
-            if (Loading || IconSvg != null || Icon != null || form?.Icon != null)
+            if (form?.Icon != null)
             {
-                if (Loading) using (var pen = new Pen(ForeColor, 2)) g.DrawArc(pen, iconRect, 0, 270);
-                else if (Icon != null) g.DrawImage(Icon, iconRect);
-                else if (IconSvg == null) g.DrawIcon(form.Icon, iconRect);
+                g.DrawIcon(form.Icon, iconRect);
                 rect = new Rectangle(rect.X + margin * 2 + iconSize, rect.Y, rect.Width - margin * 2 - iconSize, rect.Height);
             }
             else if (rect.X == 0) rect = new Rectangle(rect.X + margin, rect.Y, rect.Width - margin, rect.Height);
@@ -107,20 +87,6 @@ namespace AntdUI
 
         // Close, maximize when MaximizeBox, minimize: one square button each, from the right.
         private int Buttons => MaximizeBox ? 3 : 2;
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            dragStart = e.Location;
-        }
-
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            base.OnMouseMove(e);
-            Form form = Parent.FindPARENT();
-            if (e.Button == MouseButtons.Left && form != null && form.WindowState == FormWindowState.Normal && dragStart.X < Width - Height * Buttons)
-                form.Location += new Size(e.X - dragStart.X, e.Y - dragStart.Y);
-        }
 
         protected override void OnMouseClick(MouseEventArgs e)
         {

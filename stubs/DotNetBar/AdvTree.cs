@@ -28,8 +28,7 @@ namespace DevComponents.AdvTree
     {
         private bool enabled = true;
 
-        public Node() { Nodes = new NodeCollection(base.Nodes); }
-        public Node(string text) : this() { Text = text; }
+        public Node(string text) { Nodes = new NodeCollection(base.Nodes); Text = text; }
 
         public new NodeCollection Nodes { get; }
         public new Node Parent => base.Parent as Node;

@@ -57,7 +57,7 @@ namespace DevComponents.DotNetBar
     public class ItemPanel : ItemControl
     {
         /// <summary>The button item checked last.</summary>
-        public BaseItem SelectedItem { get; set; }
+        public BaseItem SelectedItem { get; internal set; }
     }
 
     public class ListBoxAdv : ItemControl

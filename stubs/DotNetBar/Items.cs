@@ -27,8 +27,6 @@ namespace DevComponents.DotNetBar
         public void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
 
         internal void Refresh() => ContainerControl?.Invalidate();
-
-        public override string ToString() => Text;
     }
 
     /// <summary>Items of an item or of an item control; added items learn their owner.</summary>

@@ -6,14 +6,14 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public enum eToastPosition { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+    public enum eToastPosition { TopRight }
 
     public static class MessageBoxEx
     {
         public static DialogResult Show(string text) => MessageBox.Show(text);
     }
 
-    /// <summary>A label laid over the parent for timeoutInterval milliseconds.</summary>
+    /// <summary>A label laid over the parent's top right corner for timeoutInterval milliseconds.</summary>
     public static class ToastNotification
     {
         public static Color ToastForeColor { get; set; } = Color.White;
@@ -23,8 +23,7 @@ namespace DevComponents.DotNetBar
             var toast = new Label { Text = message, AutoSize = true, Padding = new Padding(8), ForeColor = ToastForeColor, BackColor = Color.FromArgb(64, 64, 64) };
             parent.Controls.Add(toast);
             toast.Size = toast.PreferredSize;
-            int column = (int)position % 3, row = (int)position / 3;
-            toast.Location = new Point((parent.ClientSize.Width - toast.Width) * column / 2, (parent.ClientSize.Height - toast.Height) * row / 2);
+            toast.Location = new Point(parent.ClientSize.Width - toast.Width, 0);
             toast.BringToFront();
             var timer = new Timer { Interval = timeoutInterval };
             timer.Tick += (s, e) => { timer.Dispose(); toast.Dispose(); };
@@ -36,9 +35,9 @@ namespace DevComponents.DotNetBar
 namespace DevComponents.DotNetBar.Controls
 {
     public enum eDesktopAlertColor { Default }
-    public enum eAlertPosition { TopLeft, TopRight, BottomLeft, BottomRight }
+    public enum eAlertPosition { BottomRight }
 
-    /// <summary>A borderless topmost window in a corner of the screen; a click hands alertId to
+    /// <summary>A borderless topmost window in the screen's bottom right corner; a click hands alertId to
     /// the click action and closes it.</summary>
     public static class DesktopAlert
     {
@@ -53,9 +52,7 @@ namespace DevComponents.DotNetBar.Controls
             form.Controls.Add(label);
             if (image != null) form.Controls.Add(new PictureBox { Image = image, Dock = DockStyle.Left, Width = 56, SizeMode = PictureBoxSizeMode.CenterImage });
             var area = Screen.PrimaryScreen.WorkingArea;
-            bool right = position == eAlertPosition.TopRight || position == eAlertPosition.BottomRight;
-            bool bottom = position == eAlertPosition.BottomLeft || position == eAlertPosition.BottomRight;
-            form.Location = new Point(right ? area.Right - form.Width - 8 : area.Left + 8, bottom ? area.Bottom - form.Height - 8 : area.Top + 8);
+            form.Location = new Point(area.Right - form.Width - 8, area.Bottom - form.Height - 8);
             EventHandler click = (s, e) => { clickAction?.Invoke(alertId); form.Close(); };
             label.Click += click;
             form.Click += click;

@@ -14,8 +14,8 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 
 namespace DevComponents.DotNetBar.SuperGrid
 {
-    public enum GridLines { None, Horizontal, Vertical, Both }
-    public enum ExpandButtonType { None, Square }
+    public enum GridLines { Both }
+    public enum ExpandButtonType { Square }
     public enum ColumnAutoSizeMode { NotSet }
 
     public abstract class GridElement
@@ -92,8 +92,8 @@ namespace DevComponents.DotNetBar.SuperGrid
         public GridColumnCollection Columns { get; }
         public DefaultVisualStyles DefaultVisualStyles { get; } = new DefaultVisualStyles();
         public bool ShowGroupUnderline { get; set; } = true;
-        public GridLines GridLines { get; set; } = GridLines.Both;
-        public ExpandButtonType ExpandButtonType { get; set; } = ExpandButtonType.Square;
+        public GridLines GridLines { get; set; }
+        public ExpandButtonType ExpandButtonType { get; set; }
         public bool ShowTreeButtons { get; set; }
         /// <summary>Rows can be checked by the user.</summary>
         public bool CheckBoxes { get; set; }
@@ -181,10 +181,10 @@ namespace DevComponents.DotNetBar.SuperGrid
     {
         private object value;
 
-        public GridCell(object value) { this.value = value; }
+        internal GridCell(object value) { this.value = value; }
 
         public object Tag { get; set; }
-        public GridRow GridRow { get; internal set; }
+        internal GridRow GridRow { get; set; }
         public int ColumnIndex => GridRow?.Cells.IndexOf(this) ?? -1;
         public object Value { get => value; set { this.value = value; GridRow?.Invalidate(); } }
 
@@ -295,12 +295,9 @@ namespace DevComponents.DotNetBar.SuperGrid
                 {
                     var gs = styles.GroupHeaderStyles.Default;
                     int bx = depth * Indent + 4, my = r.Y + r.Height / 2;
-                    if (panel.ExpandButtonType == ExpandButtonType.Square)
-                    {
-                        g.DrawRectangle(Pens.Gray, bx, my - 5, 10, 10);
-                        g.DrawLine(Pens.Black, bx + 2, my, bx + 8, my);
-                        if (!group.Expanded) g.DrawLine(Pens.Black, bx + 5, my - 3, bx + 5, my + 3);
-                    }
+                    g.DrawRectangle(Pens.Gray, bx, my - 5, 10, 10);
+                    g.DrawLine(Pens.Black, bx + 2, my, bx + 8, my);
+                    if (!group.Expanded) g.DrawLine(Pens.Black, bx + 5, my - 3, bx + 5, my + 3);
                     TextRenderer.DrawText(g, $"{group.GroupValue} ({group.Rows.Count})", gs.Font ?? font, new Rectangle(bx + 16, r.Y, Width, r.Height),
                         gs.TextColor.IsEmpty ? ForeColor : gs.TextColor, TextFormatFlags.VerticalCenter);
                     if (panel.ShowGroupUnderline)
@@ -321,9 +318,9 @@ namespace DevComponents.DotNetBar.SuperGrid
                         TextRenderer.DrawText(g, text, font, new Rectangle(x + cellStyle.Padding.Left, r.Y, c.Width - cellStyle.Padding.Left - cellStyle.Padding.Right, r.Height),
                             cellStyle.TextColor.IsEmpty ? ForeColor : cellStyle.TextColor, cellFlags);
                         x += c.Width;
-                        if (panel.GridLines == GridLines.Vertical || panel.GridLines == GridLines.Both) g.DrawLine(Pens.LightGray, x - 1, r.Y, x - 1, r.Bottom);
+                        g.DrawLine(Pens.LightGray, x - 1, r.Y, x - 1, r.Bottom);
                     }
-                    if (panel.GridLines == GridLines.Horizontal || panel.GridLines == GridLines.Both) g.DrawLine(Pens.LightGray, left, r.Bottom - 1, x, r.Bottom - 1);
+                    g.DrawLine(Pens.LightGray, left, r.Bottom - 1, x, r.Bottom - 1);
                 }
             }
         }

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace DevComponents.DotNetBar.SuperGrid.Style
 {
-    public enum Tbool { NotSet, True, False }
+    public enum Tbool { NotSet, True }
     public enum Alignment { NotSet, MiddleCenter }
 
     public class Padding
