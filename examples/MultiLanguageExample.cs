@@ -39,7 +39,7 @@ namespace Examples
                 ["Settings"] = "Einstellungen", ["Project settings"] = "Projekteinstellungen", ["Home"] = "Start",
                 ["Start page"] = "Startseite", ["View"] = "Ansicht", ["File"] = "Datei", ["Open"] = "Öffnen",
                 ["Save"] = "Speichern", ["Apply"] = "Übernehmen", ["Task"] = "Aufgabe", ["Day"] = "Tag",
-                ["Monday"] = "Montag", ["Friday"] = "Freitag", ["Folder"] = "Ordner", ["Documents"] = "Dokumente",
+                ["Backup"] = "Sicherung", ["Report"] = "Bericht", ["Folder"] = "Ordner", ["Documents"] = "Dokumente",
                 ["Letters"] = "Briefe",
             };
             var texts = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(english));

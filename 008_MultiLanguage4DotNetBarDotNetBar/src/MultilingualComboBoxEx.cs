@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 using DevComponents.DotNetBar;
 using MultiLanguage;
@@ -41,9 +42,8 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 				int i = 0;
 				try
 				{
-					// The cast throws on a non-ComboItem entry, and the empty catch then keeps
-					// only the items collected up to that point.
-					foreach (DevComponents.Editors.ComboItem cb in ti.Items)
+					// Entries that are not ComboItem, such as plain strings, are skipped, as in Change.
+					foreach (var cb in ti.Items.OfType<DevComponents.Editors.ComboItem>())
 					{
 						list.Add(new LanguageItem($"{baseName}.{ti.Name}.Items{i++}", cb?.Text));
 					}

@@ -13,10 +13,10 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 		public void Change(object control, string baseName)
 		{
 			var c = control as GridCell;
-			// Only non-null value types are handled; reference values such as strings are skipped.
-			if (null == c.Value || !c.Value.GetType().IsValueType) return;
+			// Only non-null reference values such as strings are handled; value types such as
+			// numbers are skipped.
+			if (null == c.Value || c.Value.GetType().IsValueType) return;
 			string s = null;
-			// On success the value is replaced by a string, so the cell's value type changes.
 			if (null != (s = MultiLanguageManager.GetText(c.Value?.ToString()))) c.Value = s;
 		}
 
@@ -25,7 +25,7 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 		public List<LanguageItem> LanguageItems(object control, string baseName)
 		{
 			var c = control as GridCell;
-			if (null == c.Value || !c.Value.GetType().IsValueType) return null;
+			if (null == c.Value || c.Value.GetType().IsValueType) return null;
 			return new List<LanguageItem>()
 			{
 				new LanguageItem($"{baseName}.{Name(c)}.Value", c.Value?.ToString())

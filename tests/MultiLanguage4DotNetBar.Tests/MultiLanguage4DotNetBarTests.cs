@@ -112,8 +112,8 @@ namespace MultiLanguage4DotNetBar.Tests
             var help = new ButtonX { Name = "help", Text = "help" };
             form.Controls.AddRange(new Control[] { ribbon, itemPanel, combo, tree, grid, help });
             var written = Written("MultiLanguage4DotNetBar", form);
-            // Columns and rows sit under the grid's name, cells under their row's.
-            Assert.Equal(new[] { "day", "Monday" }, new[] { written["MultiLanguage4DotNetBar.grid.day.HeaderText"], written["MultiLanguage4DotNetBar.grid.Row1.Cell1.Value"] });
+            // Columns and rows sit under the grid's name, text cells under their row's.
+            Assert.Equal(new[] { "day", "row1" }, new[] { written["MultiLanguage4DotNetBar.grid.day.HeaderText"], written["MultiLanguage4DotNetBar.grid.Row1.Cell0.Value"] });
             var language = written.Where(t => !string.IsNullOrEmpty(t.Value) && t.Value != "help" && t.Value != "second")
                 .ToDictionary(t => t.Key, t => t.Value.ToUpper());
             Load(language);
@@ -122,10 +122,10 @@ namespace MultiLanguage4DotNetBar.Tests
 
             var texts = new[] { form.Text, form.TitleText, bar.Text, open.Text, open.Tooltip, tab.Text, container.TitleText, check.Text, first.Text,
                 node.Text, leaf.Text, column.Text, grid.Text, grid.PrimaryGrid.Columns[1].HeaderText, grid.PrimaryGrid.Columns[1].ToolTip,
-                ((GridRow)grid.PrimaryGrid.Rows[1]).Cells[1].Value, ribbon.SystemText.QatDialogCancelButton };
+                ((GridRow)grid.PrimaryGrid.Rows[1]).Cells[0].Value, ribbon.SystemText.QatDialogCancelButton };
             Assert.Equal(new object[] { "FORM", "TITLE", "BAR", "OPEN", "OPEN TIP", "TAB", "CONTAINER", "CHECK", "FIRST", "NODE", "LEAF", "COLUMN",
-                "GRID", "DAY", "TIP", "MONDAY", "CANCEL" }, texts);
-            Assert.Equal(new[] { "help", "second", "row1" }, new[] { help.Text, second.Text, ((GridRow)grid.PrimaryGrid.Rows[1]).Cells[0].Value });
+                "GRID", "DAY", "TIP", "ROW1", "CANCEL" }, texts);
+            Assert.Equal(new object[] { "help", "second", DayOfWeek.Monday }, new[] { help.Text, second.Text, ((GridRow)grid.PrimaryGrid.Rows[1]).Cells[1].Value });
         }
 
         // The hooks add objects that are not among the form's controls, and a text list; null hooks
