@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ControlLib
@@ -32,9 +33,10 @@ namespace ControlLib
             {
                 if (ori_timi.DropDownItems != null)
                 {
-                    foreach (ToolStripMenuItem item in ori_timi.DropDownItems)
+                    foreach (var item in ori_timi.DropDownItems.OfType<ToolStripMenuItem>())
                     {
-                        // Children are copied recursively with the same click handler and action.
+                        // Menu children are copied recursively with the same click handler and
+                        // action; separators and other non-menu items are skipped.
                         timi.DropDownItems.Add(CopyToolStripMenuItem(item, click, action));
                     }
                 }

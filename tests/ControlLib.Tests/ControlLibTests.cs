@@ -136,6 +136,7 @@ namespace ControlLib.Tests
             var tagged = new ToolStripMenuItem("tagged") { Tag = 1 };
             tagged.DropDownItems.Add(new ToolStripMenuItem("leaf") { Tag = 2 });
             root.DropDownItems.Add(tagged);
+            root.DropDownItems.Add(new ToolStripSeparator());
             root.DropDownItems.Add(new ToolStripMenuItem("plain"));
             var clicked = new List<string>();
             var tags = new List<object>();

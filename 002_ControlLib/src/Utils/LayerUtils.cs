@@ -66,8 +66,9 @@ namespace ControlLib.Utils
         public void Show(Control parent, string text = null, int min = 1, int max = 1,
             Action actionDoThings = null, Action actionBeforeHideCallback = null, Action actionAfterHideCallback = null)
         {
-            // Adapts a plain action to the overload below, which passes a Func<bool>.
-            Show(parent, text, min, max, (func) => { actionDoThings?.Invoke(); }, actionBeforeHideCallback, actionAfterHideCallback);
+            // Adapts a plain action to the overload below, which passes a Func<bool>; a null action
+            // stays null, so no work thread starts.
+            Show(parent, text, min, max, actionDoThings == null ? null : new Action<Func<bool>>((func) => { actionDoThings(); }), actionBeforeHideCallback, actionAfterHideCallback);
         }
 
         /// <summary>
