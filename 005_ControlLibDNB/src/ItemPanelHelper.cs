@@ -71,8 +71,8 @@ namespace ControlLibDNB
                             {
                                 // Comparison uses Tag.ToString(), so tag must be the string form
                                 // of the stored Tag, for example "5" for an int 5. An item with a
-                                // null Tag throws here and the catch ends the search.
-                                if (itemPanel.Items[i].Tag.ToString() == tag)
+                                // null Tag does not match.
+                                if (itemPanel.Items[i].Tag?.ToString() == tag)
                                 {
                                     ButtonItem buttonItem = itemPanel.Items[i] as ButtonItem;
                                     buttonItem.Checked = true;
@@ -167,10 +167,10 @@ namespace ControlLibDNB
                         }
                         else
                         {
-                            // Tags are matched by their ToString() form. A null Tag or
-                            // non-CheckBoxItem stops the loop via the catch, leaving later items
-                            // unchanged.
-                            if (tagList.Contains(itemPanel.Items[i].Tag.ToString()))
+                            // Tags are matched by their ToString() form; a null Tag does not
+                            // match. A non-CheckBoxItem stops the loop via the catch, leaving
+                            // later items unchanged.
+                            if (tagList.Contains(itemPanel.Items[i].Tag?.ToString()))
                             {
                                 CheckBoxItem checkBoxItem = itemPanel.Items[i] as CheckBoxItem;
                                 checkBoxItem.Checked = true;
@@ -196,12 +196,12 @@ namespace ControlLibDNB
             {
                 try
                 {
-                    // Any item that is not a CheckBoxItem, or a checked Tag that is not a T,
-                    // aborts the loop; items found before it are still returned.
+                    // Items that are not a CheckBoxItem are passed over; a checked Tag that is
+                    // not a T aborts the loop, and items found before it are still returned.
                     for (int i = 0; i < itemPanel.Items.Count; i++)
                     {
                         CheckBoxItem checkBoxItem = itemPanel.Items[i] as CheckBoxItem;
-                        if (checkBoxItem.Checked)
+                        if (checkBoxItem != null && checkBoxItem.Checked)
                         {
                             list.Add((T)checkBoxItem.Tag);
                         }

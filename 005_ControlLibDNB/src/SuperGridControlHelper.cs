@@ -716,6 +716,21 @@ namespace ControlLibDNB
         }
 
         /// <summary>
+        /// The data rows of a group, through the groups nested in it when the grid is grouped on
+        /// several columns, in display order.
+        /// </summary>
+        private static List<GridRow> GroupRows(GridGroup group)
+        {
+            var rows = new List<GridRow>();
+            foreach (var item in group.Rows)
+            {
+                if (item is GridGroup subGroup) rows.AddRange(GroupRows(subGroup));
+                else if (item is GridRow row) rows.Add(row);
+            }
+            return rows;
+        }
+
+        /// <summary>
         /// 通过指定的列获取被选中行的Id
         /// </summary>
         /// <param name="sgc"></param>
@@ -739,11 +754,10 @@ namespace ControlLibDNB
                             var dataGroup = sgc.PrimaryGrid.Rows[i] as GridGroup;
                             if (dataGroup != null)
                             {
-                                for (int j = 0; j < dataGroup.Rows.Count; j++)
+                                foreach (var row in GroupRows(dataGroup))
                                 {
-                                    var row = dataGroup.Rows[j] as GridRow;
-                                    // Only rows one level inside a top-level group, or rows at the
-                                    // top level, are checked.
+                                    // Rows inside groups at any depth, and rows at the top
+                                    // level, are checked.
                                     if (row.Checked)
                                     {
                                         ids.Add(row.Cells[columnID].Value.ToString());
@@ -771,9 +785,8 @@ namespace ControlLibDNB
                         var dataGroup = sgc.PrimaryGrid.Rows[i] as GridGroup;
                         if (dataGroup != null)
                         {
-                            for (int j = 0; j < dataGroup.Rows.Count; j++)
+                            foreach (var row in GroupRows(dataGroup))
                             {
-                                var row = dataGroup.Rows[j] as GridRow;
                                 if (row.Checked)
                                 {
                                     ids.Add(row.Cells[columnID].Value.ToString());
@@ -822,9 +835,8 @@ namespace ControlLibDNB
                             var dataGroup = sgc.PrimaryGrid.Rows[i] as GridGroup;
                             if (dataGroup != null)
                             {
-                                for (int j = 0; j < dataGroup.Rows.Count; j++)
+                                foreach (var row in GroupRows(dataGroup))
                                 {
-                                    var row = dataGroup.Rows[j] as GridRow;
                                     // A null id cell value throws and ends the scan. The ids
                                     // collected so far are still returned.
                                     ids.Add(row.Cells[columnID].Value.ToString());
@@ -848,9 +860,8 @@ namespace ControlLibDNB
                         var dataGroup = sgc.PrimaryGrid.Rows[i] as GridGroup;
                         if (dataGroup != null)
                         {
-                            for (int j = 0; j < dataGroup.Rows.Count; j++)
+                            foreach (var row in GroupRows(dataGroup))
                             {
-                                var row = dataGroup.Rows[j] as GridRow;
                                 ids.Add(row.Cells[columnID].Value.ToString());
                             }
                         }
@@ -891,9 +902,8 @@ namespace ControlLibDNB
                             var dataGroup = sgc.PrimaryGrid.Rows[i] as GridGroup;
                             if (dataGroup != null)
                             {
-                                for (int j = 0; j < dataGroup.Rows.Count; j++)
+                                foreach (var row in GroupRows(dataGroup))
                                 {
-                                    var row = dataGroup.Rows[j] as GridRow;
                                     if (row.Checked && row.Tag != null)
                                     {
                                         try
@@ -935,9 +945,8 @@ namespace ControlLibDNB
                         var dataGroup = sgc.PrimaryGrid.Rows[i] as GridGroup;
                         if (dataGroup != null)
                         {
-                            for (int j = 0; j < dataGroup.Rows.Count; j++)
+                            foreach (var row in GroupRows(dataGroup))
                             {
-                                var row = dataGroup.Rows[j] as GridRow;
                                 if (row.Checked && row.Tag != null)
                                 {
                                     try
@@ -997,11 +1006,9 @@ namespace ControlLibDNB
                             var dataGroup = sgc.PrimaryGrid.Rows[i] as GridGroup;
                             if (dataGroup != null)
                             {
-                                for (int j = 0; j < dataGroup.Rows.Count; j++)
+                                foreach (var row in GroupRows(dataGroup))
                                 {
-                                    var row = dataGroup.Rows[j] as GridRow;
-                                    // Rows one level inside a top-level group are set. Deeper
-                                    // nested groups are not reached.
+                                    // Rows inside groups at any depth are set.
                                     row.Checked = isChecked;
                                 }
                             }
@@ -1023,9 +1030,8 @@ namespace ControlLibDNB
                         var dataGroup = sgc.PrimaryGrid.Rows[i] as GridGroup;
                         if (dataGroup != null)
                         {
-                            for (int j = 0; j < dataGroup.Rows.Count; j++)
+                            foreach (var row in GroupRows(dataGroup))
                             {
-                                var row = dataGroup.Rows[j] as GridRow;
                                 row.Checked = isChecked;
                             }
                         }

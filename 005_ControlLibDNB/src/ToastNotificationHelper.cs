@@ -53,25 +53,26 @@ namespace ControlLibDNB
                 if (parent != null)
                 {
                     // ToastForeColor is a static shared by all toasts, so the previous value is
-                    // captured here and put back after showing.
+                    // captured on the UI thread and put back after showing, even if showing fails.
                     var ori_color = ToastNotification.ToastForeColor;
                     if (parent.InvokeRequired)
                     {
                         parent.Invoke(new MethodInvoker(() =>
                         {
-                            // Setting, showing and restoring run together on the UI thread so the
-                            // colour applies only to this toast.
+                            // Reading, setting, showing and restoring run together on the UI thread
+                            // so the colour applies only to this toast.
+                            ori_color = ToastNotification.ToastForeColor;
                             ToastNotification.ToastForeColor = foreColor;
-                            ToastNotification.Show(parent, message, timeoutinterval, eToastPosition.TopRight);
-                            ToastNotification.ToastForeColor = ori_color;
+                            try { ToastNotification.Show(parent, message, timeoutinterval, eToastPosition.TopRight); }
+                            finally { ToastNotification.ToastForeColor = ori_color; }
                         }));
 
                     }
                     else
                     {
                         ToastNotification.ToastForeColor = foreColor;
-                        ToastNotification.Show(parent, message, timeoutinterval, eToastPosition.TopRight);
-                        ToastNotification.ToastForeColor = ori_color;
+                        try { ToastNotification.Show(parent, message, timeoutinterval, eToastPosition.TopRight); }
+                        finally { ToastNotification.ToastForeColor = ori_color; }
                     }
                 }
             }

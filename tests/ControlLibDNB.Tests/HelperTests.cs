@@ -103,6 +103,14 @@ namespace ControlLibDNB.Tests
 
             SuperGridControlHelper.SetGridRowCheckedStatus(sgc, true);
             Assert.Equal(new[] { "1", "2", "3" }, SuperGridControlHelper.GetCheckedRowIDs(sgc));
+
+            // Grouped on two columns, the rows sit in groups inside groups.
+            SuperGridControlHelper.InitSGC(sgc, new[] { "Team", "Name" }, true);
+            Assert.Equal(new[] { "1", "2", "3" }, SuperGridControlHelper.GetCheckedRowIDs(sgc));
+            Assert.Equal(new[] { 1, 2 }, SuperGridControlHelper.GetCheckedRowTag<int>(sgc));
+            SuperGridControlHelper.SetGridRowCheckedStatus(sgc, false);
+            Assert.Empty(SuperGridControlHelper.GetCheckedRowIDs(sgc));
+            Assert.Equal(new[] { "1", "2", "3" }, SuperGridControlHelper.GetAllRowIDs(sgc));
         }
 
         [Fact]

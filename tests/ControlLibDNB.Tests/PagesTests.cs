@@ -103,18 +103,18 @@ namespace ControlLibDNB.Tests
         public static IEnumerable<object[]> Bars => new[] { new object[] { typeof(UCPages) }, new object[] { typeof(UcPagesEx) } };
 
         // Inits a UCPages or UcPagesEx; its loads are kept as "groupBy|group|status|keyword|page".
-        (dynamic bar, List<string> loads) InitBar(Type type, List<OperateItem> operations = null, bool showStatus = true)
+        (dynamic bar, List<string> loads) InitBar(Type type, List<OperateItem> operations = null, bool showStatus = true, List<string> statuses = null)
         {
             dynamic bar = Shown((Control)Activator.CreateInstance(type));
             var loads = new List<string>();
             bar.Init(true, null, operations, true, new Dictionary<string, string> { { "By team", "team" } }, true, new List<string> { "Red" },
-                showStatus, null, true, "name", true, false,
+                showStatus, statuses, true, "name", true, false,
                 new Action<string, string, string, string, int>((a, b, c, d, e) => loads.Add(string.Join("|", a, b, c, d, e))));
             return (bar, loads);
         }
 
         [Theory, MemberData(nameof(Bars))]
-        public void StatusFilter_SendsFalseForTheFirstStatusAndTrueForLaterOnes(Type type)
+        public void StatusFilter_SendsFalseForUnboundTrueForBoundAndOtherStatusesByText(Type type)
         {
             var (bar, loads) = InitBar(type);
             Assert.Empty(loads);
@@ -127,6 +127,10 @@ namespace ControlLibDNB.Tests
             bar.btnNextPage.PerformClick();
 
             Assert.Equal(new[] { "team||FALSE||1", "team||TRUE||1", "team|Red|TRUE||1", "team|Red|||1", "team|Red|||2" }, loads);
+
+            var (custom, customLoads) = InitBar(type, statuses: new List<string> { "vip", "svip" });
+            custom.cbbStatus.SelectedIndex = 2;
+            Assert.Equal("team||svip||1", customLoads.Single());
         }
 
         [Theory, MemberData(nameof(Bars))]

@@ -41,6 +41,8 @@ namespace ControlLibDNB.UControls {
                         } 
                         
                         btnBatchOperate.Click += (sender, e) => { item.Action?.Invoke(); };
+                        // A disabled operation shows but does not run, as the menu leaves it out.
+                        btnBatchOperate.Enabled = !item.Disabled;
                     }
                 } else {
                     // Two or more operations become a drop-down menu, and disabled ones are left
@@ -181,11 +183,12 @@ namespace ControlLibDNB.UControls {
                 // A hidden status panel leaves statusfilter at its last value, which is empty
                 // unless it was set earlier.
                 if (panelStatusFilter.Visible) {
-                    // Index 0 means no filter, index 1 sends "FALSE" and any later index sends
-                    // "TRUE". This matches the default order of unbound then bound.
+                    // Index 0 means no filter, the unbound entry sends "FALSE", the bound entry
+                    // "TRUE", and any other status given to Init sends its own text.
                     if (cbbStatus.SelectedIndex == 0) statusfilter = string.Empty;
-                    else if (cbbStatus.SelectedIndex == 1) statusfilter = "FALSE";
-                    else statusfilter = "TRUE";
+                    else if (ComboBoxExHelper.GetSelectedItemText(cbbStatus) == unbound) statusfilter = "FALSE";
+                    else if (ComboBoxExHelper.GetSelectedItemText(cbbStatus) == bound) statusfilter = "TRUE";
+                    else statusfilter = ComboBoxExHelper.GetSelectedItemText(cbbStatus);
                 }
 
                 filtervalue = txtSearchValue.Text.Trim();

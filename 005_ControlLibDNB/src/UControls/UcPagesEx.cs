@@ -337,11 +337,9 @@ namespace ControlLibDNB.UControls {
                 // While the status panel is hidden, statusfilter keeps its last value, which is
                 // empty unless it was set earlier.
                 if (panelStatusFilter.Visible) {
-                    // Status is mapped by position, not by text: index 0 sends an empty filter,
-                    // index 1 sends "FALSE" and every later index sends "TRUE". This matches the
-                    // default list (unbound, bound), so a custom status list must keep that order
-                    // to filter as expected.
-                    if (this.cbbStatus.SelectedIndex == 0) statusfilter = string.Empty; else if (this.cbbStatus.SelectedIndex == 1) statusfilter = "FALSE"; else statusfilter = "TRUE";
+                    // Index 0 sends an empty filter, the unbound entry "FALSE", the bound entry
+                    // "TRUE", and any other status given to Init (vip, enabled, ...) its own text.
+                    if (this.cbbStatus.SelectedIndex == 0) statusfilter = string.Empty; else if (ComboBoxExHelper.GetSelectedItemText(cbbStatus) == unbound) statusfilter = "FALSE"; else if (ComboBoxExHelper.GetSelectedItemText(cbbStatus) == bound) statusfilter = "TRUE"; else statusfilter = ComboBoxExHelper.GetSelectedItemText(cbbStatus);
                 }
                 filtervalue = this.txtSearchValue.Text.Trim();
 
