@@ -360,6 +360,23 @@ namespace ChromeController
                                 Monitor.Exit(backCommand);
                             }
                         }
+                        else
+                        {
+                            //扩展一直没有取走的命令，到期同样超时
+                            lock (this)
+                            {
+                                backCommand = WaitScanCommand;
+                                if (backCommand != null && DateTime.Now > backCommand.Expires)
+                                {
+                                    WaitScanCommand = null;
+                                    lock (backCommand)
+                                    {
+                                        backCommand.Result = JsonConvert.SerializeObject(new Result() { Id = backCommand.Id, State = 408 });
+                                        Monitor.PulseAll(backCommand);
+                                    }
+                                }
+                            }
+                        }
                     }
                 }
                 else
@@ -422,10 +439,10 @@ namespace ChromeController
             }
             else if (data.IndexOf("back ") == 0)
             {
-                if (WaitBackCommand == null) return "{\"Id\":0}";
-                if (!data.Contains(WaitBackCommand.Id)) return "{\"Id\":0}";
-                string json = data.Substring(5, data.Length - 5);
                 var command = WaitBackCommand;
+                if (command == null) return "{\"Id\":0}";
+                if (!data.Contains(command.Id)) return "{\"Id\":0}";
+                string json = data.Substring(5, data.Length - 5);
                 try
                 {
                     MonitorLog("Monitor.Enter 4");
@@ -631,7 +648,7 @@ namespace ChromeController
                             }
                             else
                             {
-                                jt.Add("pinned_extensions", "[\"" + eid + "\"]");
+                                jt.Add("pinned_extensions", new JArray(eid));
                             }
                             using (System.IO.StreamWriter sw = new System.IO.StreamWriter(pr_filePath, false, Encoding.UTF8))
                             {
@@ -728,7 +745,7 @@ namespace ChromeController
                 if (index > -1)
                 {
                     index += "\"credentials_enable_service\":".Length;
-                    int end_index = pr.IndexOf(",", index);
+                    int end_index = pr.IndexOfAny(new[] { ',', '}' }, index);
                     pr = pr.Remove(index, end_index - index);
                     pr = pr.Insert(index, enable.ToString().ToLower());
                 }
@@ -820,6 +837,11 @@ namespace ChromeController
                     Url = url
                 };
                 Execute<Result>(cmd);
+                if (WaitPageLoadTime == 0)
+                {
+                    result.Success = true;
+                    return result;
+                }
                 Thread.Sleep(1000);
                 DateTime dtend = DateTime.Now.AddSeconds(WaitPageLoadTime);
                 while (DateTime.Now < dtend)
@@ -1160,7 +1182,7 @@ namespace ChromeController
         public bool LoopRunFunction(Func<bool> func, int LoopCount = 60, int IntervalTime = 1)
         {
             int count = 0;
-            while (++count < LoopCount)
+            while (count++ < LoopCount)
             {
                 if (StopAllThreads)
                 {
@@ -1585,6 +1607,8 @@ namespace ChromeController
                         point = GetElementPoint(rect, null);
                     }
                     Win32Control.Win32ActiveWindow(CurrentWindowPtr, 100);
+                    //鼠标消息使用窗口客户区坐标
+                    Win32Control.ScreenToClient(CurrentWindowPtr, ref point);
                     Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, (int)(point.X) + ((int)(point.Y) << 16));
                     System.Threading.Thread.Sleep(100);
                     Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONUP, 0, (int)(point.X) + ((int)(point.Y) << 16));
@@ -1626,11 +1650,11 @@ namespace ChromeController
                     if (!string.IsNullOrEmpty(rIFrameName) && rIFrameName.Equals(findIframeItemName))
                     {
                         var rRect = GetRect(rIFrameName, allFrames);
-                        return ControlMouseClickOperate2(rName, allFrames, isRightClick, rRect);
+                        return ControlMouseClickOperate2(rName, allFrames, Rect: rRect);
                     }
                     else result.Error = "Not Find Iframe Control";
                 }
-                else return ControlMouseClickOperate2(rName, allFrames, isRightClick);
+                else return ControlMouseClickOperate2(rName, allFrames);
             }
             else result.Error = "Not Find Control";
             return result;
@@ -1766,6 +1790,8 @@ namespace ChromeController
                 {
                     point = GetElementPoint(rect, null);
                 }
+                Win32Control.SetCursorPos(point.X, point.Y);
+                Win32Control.mouse_event(Win32Control.MOUSEEVENTF_LEFTDOWN, 0, 0, 0, 0);
                 for (int i = 1; i < 100; i++)
                 {
                     int movex = (MovePoint.X / 100) * i <= 0 ? 1 : (MovePoint.X / 100) * i;
@@ -1859,8 +1885,8 @@ namespace ChromeController
                 Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, (int)(point.X) + ((int)(point.Y) << 16));
                 for (int i = 1; i < 100; i++)
                 {
-                    int movex = (MovePoint.X / 100) * i <= 0 ? 1 : ((MovePoint.X / 100) * i + point.X);
-                    int movey = (MovePoint.Y / 100) * i <= 0 ? 1 : ((MovePoint.Y / 100) * i + point.Y);
+                    int movex = (MovePoint.X / 100) * i <= 0 ? point.X + 1 : ((MovePoint.X / 100) * i + point.X);
+                    int movey = (MovePoint.Y / 100) * i <= 0 ? point.Y + 1 : ((MovePoint.Y / 100) * i + point.Y);
                     Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_MOUSEMOVE, 5, movex + (movey << 16));
                     System.Threading.Thread.Sleep(10);
                 }
@@ -1951,8 +1977,9 @@ namespace ChromeController
                 Point MovePoint = new Point();
                 var dtecR = GetRect(DragEndControl, allFrames);
                 var dtec = dtecR.Data as BrowserRect;
-                MovePoint.X = Convert.ToInt32(dtec.x + dtec.width / 2);
-                MovePoint.Y = Convert.ToInt32(dtec.y + dtec.height / 2);
+                //MovePoint为目标中心到元素中心的距离，point - MovePoint即目标中心
+                MovePoint.X = point.X - Convert.ToInt32(dtec.x + dtec.width / 2);
+                MovePoint.Y = point.Y - Convert.ToInt32(dtec.y + dtec.height / 2);
 
                 Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, (int)(point.X) + ((int)(point.Y) << 16));
                 for (int i = 1; i < 100; i++)
@@ -2349,7 +2376,7 @@ namespace ChromeController
         /// <param name="allFrames">执行所有的frame(iframe|frame)，默认 false</param>
         public BrowserResult SetValue(string name, string property, string value, bool allFrames)
         {
-            value = value.Replace("'", Tool.SingleQuotationMarks);
+            value = value.Replace("\\", "\\\\").Replace("'", Tool.SingleQuotationMarks).Replace("\r", "\\r").Replace("\n", "\\n");
             return ExecuteJs("if(window." + name + "!=null){" + name + "." + property + $"='{value}'" + "}", allFrames);
         }
 
@@ -2387,7 +2414,7 @@ namespace ChromeController
         /// <param name="allFrames">执行所有的frame(iframe|frame)，默认 false</param>
         public BrowserResult SetValueAndRefresh(string name, string property, string value, bool allFrames)
         {
-            value = value.Replace("'", Tool.SingleQuotationMarks);
+            value = value.Replace("\\", "\\\\").Replace("'", Tool.SingleQuotationMarks).Replace("\r", "\\r").Replace("\n", "\\n");
             return ExecuteJs("if(window." + name + "!=null){var ele=window." + name + "; " + "ele." + property + $"='{value}'" + "; var myevent = document.createEvent(\"UIEvents\"); myevent.initEvent(\"change\", true, true); ele.dispatchEvent(myevent);}", allFrames);
         }
 
@@ -2624,6 +2651,8 @@ namespace ChromeController
                     var ms = new MemoryStream(b);
                     image = Image.FromStream(ms);
                     image.Save(filePath.Trim(), format);
+                    image.Dispose();
+                    ms.Dispose();
                     result.Success = true;
                     result.Data = filePath;
                 }

@@ -47,6 +47,7 @@ namespace ChromeController.Tests
             Assert.True(C.LoadUrl(f.PageUrl + "?b", false).Success);
             Assert.Equal(f.PageUrl + "?b", C.GetPageUrl().DataStr);
             Assert.Equal("url can't empty", C.LoadUrl("", false).Error);
+            Assert.True(C.LoadUrl(f.PageUrl + "?c", false, 0).Success);
         }
 
         [Fact]
@@ -82,6 +83,7 @@ namespace ChromeController.Tests
             Assert.Equal("Control name can't be empty!", C.FindControl("", "#go").Error);
             C.ExecuteJs("setTimeout(function(){ var d = document.createElement('p'); d.id = 'late'; document.body.appendChild(d); }, 1500)");
             Assert.True(C.PageLoadWait("late", "#late", LoopCount: 5).Success);
+            Assert.True(C.PageLoadWait("now", "#go", LoopCount: 1).Success);
             Assert.Equal("Not Find Control", C.PageLoadWait("never", "#never", LoopCount: 2).Error);
         }
 
@@ -102,6 +104,8 @@ namespace ChromeController.Tests
         {
             Assert.True(C.SetValue("#name", "value", "it's").Success);
             Assert.Equal("it's", C.GetOneText("#name", "value").DataStr);
+            Assert.True(C.SetValue("#name", "title", "C:\\dir\nnext").Success);
+            Assert.Equal("C:\\dir\nnext", C.GetOneText("#name", "title").DataStr);
             C.SetValueAndRefresh("#name", "value", "new");
             Assert.Equal("changed new", C.GetPageTitle().DataStr);
             C.ControlClickOperate("#go");

@@ -53,6 +53,10 @@ namespace ChromeController.Tests
                 ScanUntilCommand(chrome.Port);
                 Assert.Equal("Command execution timeout.", (await run).Error);
 
+                run = Task.Run(() => chrome.ExecuteJs("unscanned()"));
+                Assert.Same(run, await Task.WhenAny(run, Task.Delay(10000)));
+                Assert.Equal("Command execution timeout.", (await run).Error);
+
                 chrome.BrowserProcess.Kill();
                 chrome.BrowserProcess.WaitForExit();
                 Assert.Equal("Browser closed.", chrome.ExecuteJs("1").Error);

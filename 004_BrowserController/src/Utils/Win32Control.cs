@@ -53,6 +53,8 @@ namespace BrowserController.Utils
         public static extern void mouse_event(int dwFlags, int dx, int dy, int dwData, int dwExtraInfo);
         [DllImport("user32.dll")]
         public static extern int PostMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
+        [DllImport("user32.dll")]
+        public static extern bool ScreenToClient(IntPtr hWnd, ref System.Drawing.Point lpPoint);
 
         /// <summary>
         /// Restores the window if minimized, brings it to the front and waits wait milliseconds.
