@@ -185,10 +185,11 @@ namespace ControlLibDNB.UControls {
                 if (panelStatusFilter.Visible) {
                     // Index 0 means no filter, the unbound entry sends "FALSE", the bound entry
                     // "TRUE", and any other status given to Init sends its own text.
+                    var status = ComboBoxExHelper.GetSelectedItemText(cbbStatus);
                     if (cbbStatus.SelectedIndex == 0) statusfilter = string.Empty;
-                    else if (ComboBoxExHelper.GetSelectedItemText(cbbStatus) == unbound) statusfilter = "FALSE";
-                    else if (ComboBoxExHelper.GetSelectedItemText(cbbStatus) == bound) statusfilter = "TRUE";
-                    else statusfilter = ComboBoxExHelper.GetSelectedItemText(cbbStatus);
+                    else if (status == unbound) statusfilter = "FALSE";
+                    else if (status == bound) statusfilter = "TRUE";
+                    else statusfilter = status;
                 }
 
                 filtervalue = txtSearchValue.Text.Trim();

@@ -339,7 +339,8 @@ namespace ControlLibDNB.UControls {
                 if (panelStatusFilter.Visible) {
                     // Index 0 sends an empty filter, the unbound entry "FALSE", the bound entry
                     // "TRUE", and any other status given to Init (vip, enabled, ...) its own text.
-                    if (this.cbbStatus.SelectedIndex == 0) statusfilter = string.Empty; else if (ComboBoxExHelper.GetSelectedItemText(cbbStatus) == unbound) statusfilter = "FALSE"; else if (ComboBoxExHelper.GetSelectedItemText(cbbStatus) == bound) statusfilter = "TRUE"; else statusfilter = ComboBoxExHelper.GetSelectedItemText(cbbStatus);
+                    var status = ComboBoxExHelper.GetSelectedItemText(cbbStatus);
+                    if (this.cbbStatus.SelectedIndex == 0) statusfilter = string.Empty; else if (status == unbound) statusfilter = "FALSE"; else if (status == bound) statusfilter = "TRUE"; else statusfilter = status;
                 }
                 filtervalue = this.txtSearchValue.Text.Trim();
 
