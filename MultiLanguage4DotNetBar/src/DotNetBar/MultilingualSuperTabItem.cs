@@ -1,0 +1,45 @@
+using MultiLanguage;
+using System.Collections.Generic;
+
+namespace MultiLanguage4DotNetBar.DotNetBar
+{
+    /// <summary>
+    /// A leaf tab item. Its caption and tooltip are translated, and its content panel is reached
+    /// through the SuperTabControl instead of from here.
+    /// </summary>
+    class MultilingualSuperTabItem : IMultiLanguageControl
+    {
+        public void Change(object control, string baseName)
+        {
+            DevComponents.DotNetBar.SuperTabItem c = (DevComponents.DotNetBar.SuperTabItem)control;
+            string str = MultiLanguageManager.GetText(c.Text);
+            if (str != null) c.Text = str;
+
+            str = MultiLanguageManager.GetText(c.Tooltip);
+            if (str != null) c.Tooltip = str;
+        }
+
+        public object[] Controls(object control, string baseName)
+        {
+            return null;
+        }
+
+        public List<LanguageItem> LanguageItems(object control, string baseName)
+        {
+            DevComponents.DotNetBar.SuperTabItem c = (DevComponents.DotNetBar.SuperTabItem)control;
+
+            return new List<LanguageItem>
+            {
+                new LanguageItem(baseName + "." + c.Name + ".Text", c.Text),
+                new LanguageItem(baseName + "." + c.Name + ".Tooltip", c.Tooltip),
+        };
+        }
+
+        public string Name(object control)
+        {
+            DevComponents.DotNetBar.SuperTabItem c = (DevComponents.DotNetBar.SuperTabItem)control;
+            return c.Name;
+        }
+        public bool ExtendBaseName() { return false; }
+    }
+}
