@@ -24,7 +24,7 @@ namespace BrowserController.Utils
         public delegate bool EnumThreadDelegate(IntPtr hWnd, IntPtr lParam);
 
         [DllImport("user32.dll")]
-        public static extern int EnumWindows(CallBack x, int y);
+        public static extern int EnumWindows(CallBack lpEnumFunc, int lParam);
         [DllImport("user32.dll")]
         public static extern bool EnumWindows(EnumThreadDelegate lpEnumFunc, IntPtr lParam);
         [DllImport("user32.dll")]
