@@ -33,7 +33,7 @@ namespace BrowserController.CustomFunc
                 CustomFuncBase baseFunc = FuncGetCustomFuncObject?.Invoke(browser, profileid, param);
                 if (baseFunc != null)
                 {
-                    baseFunc.Run1(param, callback, out var error1);
+                    baseFunc.Run1(param, callback, out _);
                 }
                 else
                 {
