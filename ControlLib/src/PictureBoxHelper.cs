@@ -26,7 +26,7 @@ namespace ControlLib
                         picBoxImage.Width = bitmap.Width;
                         picBoxImage.Height = bitmap.Height;
 
-                        int width = 0, height = 0;
+                        int x = 0, y = 0;
                         //宽高均 小于 Picture 尺寸时，PictureBox 居中显示
                         var parent = picBoxImage.Parent;
                         // Each axis is centred only when the bitmap is smaller than the parent;
@@ -34,20 +34,20 @@ namespace ControlLib
                         // 400x300 parent goes to (100, 100).
                         if (bitmap.Width < parent.Width)
                         {
-                            width = (parent.Width - bitmap.Width) / 2;
+                            x = (parent.Width - bitmap.Width) / 2;
                         }
 
                         if (bitmap.Height < parent.Height)
                         {
-                            height = (parent.Height - bitmap.Height) / 2;
+                            y = (parent.Height - bitmap.Height) / 2;
                         }
 
                         // The box needs a Parent. Without one, the catch leaves it resized but
                         // with no image.
                         picBoxImage.Location = new Point()
                         {
-                            X = width,
-                            Y = height,
+                            X = x,
+                            Y = y,
                         };
 
                         picBoxImage.Image = bitmap;
