@@ -84,16 +84,16 @@ namespace ControlLib.UControls
                 min = max;
                 max = tmp;
             }
-            // Example: a 600x400 client area with min 2 and max 3 gives width 400, _x 100, height
+            // Example: a 600x400 client area with min 2 and max 3 gives width 400, margin 100, height
             // 200 and location (100, 100). The top and bottom margins equal the side margins.
             int width = parent.ClientSize.Width * min / max;
-            int _x = (parent.ClientSize.Width - width) / 2;
-            int height = parent.ClientSize.Height - _x * 2;
+            int margin = (parent.ClientSize.Width - width) / 2;
+            int height = parent.ClientSize.Height - margin * 2;
             Size = new System.Drawing.Size(width, height);
             Location = new System.Drawing.Point()
             {
-                X = _x,
-                Y = _x,
+                X = margin,
+                Y = margin,
             };
         }
 

@@ -70,15 +70,15 @@ namespace ControlLib.UControls
                 max = tmp;
             }
             // Integer division rounds down. A 601-wide client with min 2 and max 3 gives width 400
-            // and _x 100.
+            // and margin 100.
             int width = parent.ClientSize.Width * min / max;
-            int _x = (parent.ClientSize.Width - width) / 2;
-            int height = parent.ClientSize.Height - _x * 2;
+            int margin = (parent.ClientSize.Width - width) / 2;
+            int height = parent.ClientSize.Height - margin * 2;
             Size = new System.Drawing.Size(width, height);
             Location = new System.Drawing.Point()
             {
-                X = _x,
-                Y = _x,
+                X = margin,
+                Y = margin,
             };
         }
 

@@ -139,14 +139,14 @@ namespace ControlLib.UControls
                 max = tmp;
             }
             int width = _parent.ClientSize.Width * min / max;
-            int _x = (_parent.ClientSize.Width - width) / 2;
-            // The vertical margin reuses _x, so the overlay keeps equal margins on all sides.
-            int height = _parent.ClientSize.Height - _x * 2;
+            int margin = (_parent.ClientSize.Width - width) / 2;
+            // The vertical margin is the same, so the overlay keeps equal margins on all sides.
+            int height = _parent.ClientSize.Height - margin * 2;
             Size = new Size(width, height);
             Location = new Point()
             {
-                X = _x,
-                Y = _x,
+                X = margin,
+                Y = margin,
             };
         }
 
