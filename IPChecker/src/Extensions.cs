@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace IPChecker
 {
-    static class StaticClass
+    static class Extensions
     {
         public static bool IsDebugMode { get; set; } = false;
 
