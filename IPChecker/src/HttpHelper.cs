@@ -279,7 +279,7 @@ namespace IPChecker
         {
             long Jan1st1970 = 621355968000000000L;
             DateTime dt = DateTime.UtcNow;
-            long ts = (dt.Ticks - Jan1st1970) / 10000;
+            long ts = (dt.Ticks - Jan1st1970) / TimeSpan.TicksPerMillisecond;
             return ts;
         }
 
