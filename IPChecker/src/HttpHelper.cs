@@ -227,8 +227,7 @@ namespace IPChecker
                 }
                 else
                 {
-                    Stream strem = response.GetResponseStream();
-                    receiveStream = StreamToMemoryStream(strem);
+                    receiveStream = StreamToMemoryStream(response.GetResponseStream());
                 }
             }
 
@@ -278,9 +277,7 @@ namespace IPChecker
         internal static long JsTimeStamp()
         {
             long Jan1st1970 = 621355968000000000L;
-            DateTime dt = DateTime.UtcNow;
-            long ts = (dt.Ticks - Jan1st1970) / TimeSpan.TicksPerMillisecond;
-            return ts;
+            return (DateTime.UtcNow.Ticks - Jan1st1970) / TimeSpan.TicksPerMillisecond;
         }
 
         private static Cookie SetCookie(string cookie_str)
