@@ -51,7 +51,7 @@ namespace MultiLanguage4AntdUI
             SizeF stringSize = g.MeasureString(Text ??NullText, Font);
             // Set only when an icon is actually drawn: Loading, IconSvg, Icon, or ShowIcon with a
             // parent form that has an icon.
-            bool ischange = false;
+            bool iconShown = false;
             int icon_size = (int)stringSize.Height;
             // For example, a bar height of 40 and a text height of 14 give 13.
             int size_pading = (rectf.Height - icon_size) / 2;               //空余大小的一半
@@ -68,30 +68,30 @@ namespace MultiLanguage4AntdUI
                 Rectangle rect = new Rectangle(rectf.X + size_pading, rectf.Y + size_pading, icon_size, icon_size);
                 if (Loading)
                 {
-                    ischange = true;
+                    iconShown = true;
                 }
                 else if (IconSvg != null)
                 {
-                    ischange = true;
+                    iconShown = true;
                 }
 
-                if (!ischange)
+                if (!iconShown)
                 {
                     if (Icon != null)
                     {
-                        ischange = true;
+                        iconShown = true;
                     }
                     else if (ShowIcon)
                     {
                         Form form = Parent.FindPARENT();
                         if (form != null && form.Icon != null)
                         {
-                            ischange = true;
+                            iconShown = true;
                         }
                     }
                 }
 
-                if (ischange)
+                if (iconShown)
                 {
                     //显示真正的图标
                     int size = size_pading * 2 + icon_size;
