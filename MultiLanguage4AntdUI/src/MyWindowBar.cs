@@ -65,7 +65,6 @@ namespace MultiLanguage4AntdUI
             else
             {
                 //显示图标
-                Rectangle rect = new Rectangle(rectf.X + size_pading, rectf.Y + size_pading, icon_size, icon_size);
                 if (Loading)
                 {
                     iconShown = true;
