@@ -44,7 +44,7 @@ namespace MultiLanguage4AntdUI
 
             //Text固定左对齐，不可能换行
             //从窗口栏的客户区得到矩形
-            Rectangle rectf = ClientRectangle.PaddingRect(Padding, UseLeft);
+            Rectangle rect = ClientRectangle.PaddingRect(Padding, UseLeft);
             //创建图形对象，并开启基础质量
             var g = e.Graphics.High();
             //测量已按矩形大小调整的文本的格式大小
@@ -54,13 +54,13 @@ namespace MultiLanguage4AntdUI
             bool iconShown = false;
             int icon_size = (int)stringSize.Height;
             // For example, a bar height of 40 and a text height of 14 give 13.
-            int size_pading = (rectf.Height - icon_size) / 2;               //空余大小的一半
+            int size_pading = (rect.Height - icon_size) / 2;               //空余大小的一半
 
             //是否显示图标
             if (!Loading && IconSvg == null && Icon == null && !ShowIcon)
             {
                 //不显示图标
-                if (rectf.X == 0) rectf = new Rectangle(rectf.X + size_pading, rectf.Y, rectf.Width - size_pading, rectf.Height);
+                if (rect.X == 0) rect = new Rectangle(rect.X + size_pading, rect.Y, rect.Width - size_pading, rect.Height);
             }
             else
             {
@@ -96,26 +96,26 @@ namespace MultiLanguage4AntdUI
                     int size = size_pading * 2 + icon_size;
                     // The title moves past the icon and both margins: 13 * 2 + 14 = 40 pixels with
                     // the numbers above.
-                    rectf = new Rectangle(rectf.X + size, rectf.Y, rectf.Width - size, rectf.Height);
+                    rect = new Rectangle(rect.X + size, rect.Y, rect.Width - size, rect.Height);
                 }
                 else
                 {
                     // The left margin is added only when the padded rectangle starts at x 0.
-                    if (rectf.X == 0) rectf = new Rectangle(rectf.X + size_pading, rectf.Y, rectf.Width - size_pading, rectf.Height);
+                    if (rect.X == 0) rect = new Rectangle(rect.X + size_pading, rect.Y, rect.Width - size_pading, rect.Height);
                 }
             }
 
             Color colorfore = titleColor.Value;
             using (var brush = new SolidBrush(colorfore))
             {
-                g.DrawString(Text, Font, brush, rectf, stringLeft);//默认左对齐
+                g.DrawString(Text, Font, brush, rect, stringLeft);//默认左对齐
                 if (SubText != null)
                 {
                     using (var brush2 = new SolidBrush(colorfore))
                     {
                         // The subtext starts right after the measured title width, on the same
                         // line and in the same colour.
-                        g.DrawString(SubText, Font, brush2, new RectangleF(rectf.X + stringSize.Width, rectf.Y, rectf.Width - stringSize.Width, rectf.Height), stringLeft);
+                        g.DrawString(SubText, Font, brush2, new RectangleF(rect.X + stringSize.Width, rect.Y, rect.Width - stringSize.Width, rect.Height), stringLeft);
                     }
                 }
             }
