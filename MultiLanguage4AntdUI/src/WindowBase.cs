@@ -75,10 +75,10 @@ namespace MultiLanguage4AntdUI
             objs.Add(this);
             try
             {
-                object[] ipf = MultiLanguageControlsEx();
-                if (ipf != null && ipf.Length > 0)
+                object[] collection = MultiLanguageControlsEx();
+                if (collection != null && collection.Length > 0)
                 {
-                    objs.AddRange(ipf);
+                    objs.AddRange(collection);
                 }
             }
             catch (Exception ex)
