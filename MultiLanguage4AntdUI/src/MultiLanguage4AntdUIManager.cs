@@ -1,5 +1,4 @@
 using AntdUI;
-using MultiLanguage4AntdUI; 
 using MultiLanguage;
 
 namespace MultiLanguage4AntdUI
