@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using MultiLanguage;
-using Panel = DevComponents.DotNetBar.Controls.PageNavigatorPage;
 
 namespace MultiLanguage4DotNetBar
 {
