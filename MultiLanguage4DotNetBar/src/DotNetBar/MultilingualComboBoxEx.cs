@@ -13,13 +13,13 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 	{
 		public void Change(object control, string baseName)
 		{
-			var ti = control as DevComponents.DotNetBar.Controls.ComboBoxEx;
-			if (null != ti.Items)
+			var c = control as DevComponents.DotNetBar.Controls.ComboBoxEx;
+			if (null != c.Items)
 			{
-				for (int i = 0; i < ti.Items.Count; i++)
+				for (int i = 0; i < c.Items.Count; i++)
 				{
 					// Entries that are not ComboItem, such as plain strings, are skipped.
-					var cb = ti.Items[i] as DevComponents.Editors.ComboItem;
+					var cb = c.Items[i] as DevComponents.Editors.ComboItem;
 					if (null != cb)
 					{
 						// As in the other adapters, an item with no translation keeps its text.
@@ -33,9 +33,9 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
 		public List<LanguageItem> LanguageItems(object control, string baseName)
 		{
-			var ti = control as DevComponents.DotNetBar.Controls.ComboBoxEx;
+			var c = control as DevComponents.DotNetBar.Controls.ComboBoxEx;
 			var list = new List<LanguageItem>();
-			if (null != ti.Items)
+			if (null != c.Items)
 			{
 				// Keys are positional, for example "Form1.cbo.Items0", so reordering the items
 				// changes which translation each one receives.
@@ -43,9 +43,9 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 				try
 				{
 					// Entries that are not ComboItem, such as plain strings, are skipped, as in Change.
-					foreach (var cb in ti.Items.OfType<DevComponents.Editors.ComboItem>())
+					foreach (var cb in c.Items.OfType<DevComponents.Editors.ComboItem>())
 					{
-						list.Add(new LanguageItem($"{baseName}.{ti.Name}.Items{i++}", cb?.Text));
+						list.Add(new LanguageItem($"{baseName}.{c.Name}.Items{i++}", cb?.Text));
 					}
 				}
 				catch { }

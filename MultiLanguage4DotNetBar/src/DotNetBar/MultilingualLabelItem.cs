@@ -41,8 +41,8 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
         public string Name(object control)
         {
-            LabelItem button = (LabelItem)control;
-            return button.Name;
+            LabelItem labelItem = (LabelItem)control;
+            return labelItem.Name;
         }
 
         public bool ExtendBaseName()
