@@ -24,11 +24,11 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 			var objs = new List<object>();
 			for (int i = 0; i < c.Controls.Count; i++)
 			{
-				var c2 = c.Controls[i];
+				var child = c.Controls[i];
 				// The title panel is left out of the traversal, so the title is reached only
 				// through TitleText, not as a child control.
-				if (c2 == c.TitlePanel) continue; // skip TitlePanel
-				objs.Add(c2);
+				if (child == c.TitlePanel) continue; // skip TitlePanel
+				objs.Add(child);
 			}
 			// Always returns an array, which is empty when the panel holds nothing except its
 			// title.

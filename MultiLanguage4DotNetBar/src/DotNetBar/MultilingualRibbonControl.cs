@@ -76,26 +76,26 @@ namespace MultiLanguage4DotNetBar.DotNetBar
             // another source needs both this sum and a new loop.
             object[] buff = new object[c.QuickToolbarItems.Count + c.RibbonStrip.Items.Count + c.TabGroups.Count];
 
-            // i2 runs across all three loops so each collection continues where the one before
-            // stopped. Resetting it per loop would overwrite earlier entries.
-            int i2 = 0;
+            // controlIndex runs across all three loops so each collection continues where the one
+            // before stopped. Resetting it per loop would overwrite earlier entries.
+            int controlIndex = 0;
             
             for (int i = 0; i < c.QuickToolbarItems.Count; i++)
             {
-                buff[i2] = c.QuickToolbarItems[i];
-                i2++;
+                buff[controlIndex] = c.QuickToolbarItems[i];
+                controlIndex++;
             }
 
             for (int i = 0; i < c.RibbonStrip.Items.Count; i++)
             {
-                buff[i2] = c.RibbonStrip.Items[i];
-                i2++;
+                buff[controlIndex] = c.RibbonStrip.Items[i];
+                controlIndex++;
             }
 
             for (int i = 0; i < c.TabGroups.Count; i++)
             {
-                buff[i2] = c.TabGroups[i];
-                i2++;
+                buff[controlIndex] = c.TabGroups[i];
+                controlIndex++;
             }
             return buff;
         }

@@ -29,17 +29,17 @@ namespace MultiLanguage4DotNetBar.DotNetBar
                 buff[i] = c.Tabs[i];
             }
 
-            // i2 counts only the non-strip controls placed so far, so panels fill the slots right
-            // after the tabs with no gap where the strip was. For example, 3 tabs and controls
-            // [panel, strip, panel] give slots 3 and 4.
-            int i2 = 0;
+            // controlCount counts only the non-strip controls placed so far, so panels fill the
+            // slots right after the tabs with no gap where the strip was. For example, 3 tabs and
+            // controls [panel, strip, panel] give slots 3 and 4.
+            int controlCount = 0;
             for (int i = 0; i < c.Controls.Count; i++)
             {
                 // The tab strip is skipped because the tabs it shows were already added above from
                 // Tabs. Visiting it as well would list the same items twice.
                 if (c.Controls[i] is DevComponents.DotNetBar.SuperTabStrip) continue;
-                buff[c.Tabs.Count + i2] = c.Controls[i];
-                i2++;
+                buff[c.Tabs.Count + controlCount] = c.Controls[i];
+                controlCount++;
             }
 
             return buff;

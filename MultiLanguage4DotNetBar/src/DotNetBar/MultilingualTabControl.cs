@@ -32,9 +32,9 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 			int controlCount = 0;
 			for (int i = 0; i < tabControl.Controls.Count; i++)
 			{
-				Control control2 = tabControl.Controls[i];
+				Control childControl = tabControl.Controls[i];
 				// The strip is skipped because its tabs were already added above.
-				if (control2 is TabStrip) continue;
+				if (childControl is TabStrip) continue;
 				// Non-strip controls are packed right after the tabs, with controlCount tracking
 				// the next free slot.
 				objs[tabControl.Tabs.Count + controlCount] = tabControl.Controls[i];
