@@ -23,8 +23,7 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 		{
 			TimeSelector timeSelector = (TimeSelector)control;
 			// Returns null rather than an empty list, so callers must handle a null item list.
-			List<LanguageItem> list = null;
-			return list;
+			return null;
 		}
 
 		public string Name(object control)
