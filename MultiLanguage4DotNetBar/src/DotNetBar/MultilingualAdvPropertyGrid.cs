@@ -11,7 +11,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     {
         public void Change(object control, string baseName)
         {
-            AdvPropertyGrid ctrl = (AdvPropertyGrid)control;
         }
 
         /// <summary>
@@ -24,8 +23,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
-            AdvPropertyGrid ctrl = (AdvPropertyGrid)control;
-
             // Returns null rather than an empty list.
             return null;
         }

@@ -11,7 +11,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     {
         public void Change(object control, string baseName)
         {
-            DevComponents.AdvTree.AdvTree ctrl = (DevComponents.AdvTree.AdvTree)control;
         }
 
         public object[] Controls(object control, string baseName)
@@ -37,8 +36,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
-            DevComponents.AdvTree.AdvTree ctrl = (DevComponents.AdvTree.AdvTree)control;
-
             // Returns an empty list, not null, because the tree itself has no texts.
             return new List<LanguageItem>();
         }

@@ -12,7 +12,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     {
         public void Change(object control, string baseName)
         {
-            Bar ctrl = (Bar)control;
         }
 
         public object[] Controls(object control, string baseName)
@@ -31,8 +30,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
-            Bar ctrl = (Bar)control;
-
             // Returns null, so the only text comes from the items.
             return null;
         }

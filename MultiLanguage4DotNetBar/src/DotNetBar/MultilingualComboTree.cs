@@ -13,7 +13,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 	{
 		public void Change(object control, string baseName)
 		{
-			var c = (ComboTree)control;
 		}
 
 		public object[] Controls(object control, string baseName)
@@ -35,7 +34,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
 		public List<LanguageItem> LanguageItems(object control, string baseName)
 		{
-			var c = (ComboTree)control;
 			return null;
 		}
 

@@ -13,7 +13,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 	{
 		public void Change(object control, string baseName)
 		{
-			var c = (DevComponents.DotNetBar.ContextMenuBar)control;
 		}
 
 		public object[] Controls(object control, string baseName)
@@ -31,7 +30,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
 		public List<LanguageItem> LanguageItems(object control, string baseName)
 		{
-			var c = (DevComponents.DotNetBar.ContextMenuBar)control;
 			return null;
 		}
 

@@ -10,13 +10,8 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     /// </summary>
     class MultilingualItemPanel : IMultiLanguageControl
     {
-        /// <summary>
-        /// Change does nothing beyond the cast, so a wrong control type still throws
-        /// InvalidCastException here.
-        /// </summary>
         public void Change(object control, string baseName)
         {
-            ItemPanel panel = (ItemPanel)control;
         }
 
         public object[] Controls(object control, string baseName)
@@ -36,8 +31,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
         /// </summary>
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
-            ItemPanel panel = (ItemPanel)control;
-
             return null;
         }
 

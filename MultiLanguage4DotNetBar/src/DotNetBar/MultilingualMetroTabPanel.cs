@@ -13,8 +13,7 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     {
         public void Change(object control, string baseName)
         {
-            // Nothing is translated here. Only the cast is done, and it throws for any other type.
-            MetroTabPanel tabPanel = (MetroTabPanel)control;
+            // Nothing is translated here.
         }
 
         public object[] Controls(object control, string baseName)
@@ -34,8 +33,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
             // Returns null instead of an empty list, so callers have to handle null.
-            MetroTabPanel tabPanel = (MetroTabPanel)control;
-
             return null;
         }
 

@@ -12,7 +12,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     {
         public void Change(object control, string baseName)
         {
-            PageSliderPage pageSliderPage = (PageSliderPage)control;
         }
 
         public object[] Controls(object control, string baseName)
@@ -25,7 +24,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
         /// </summary>
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
-            PageSliderPage pageSliderPage = (PageSliderPage)control;
             return null;
         }
 

@@ -13,7 +13,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     {
         public void Change(object control, string baseName)
         {
-            RibbonBarMergeContainer ribbonBarMergeContainer = (RibbonBarMergeContainer)control;
         }
 
         /// <summary>
@@ -35,7 +34,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
         /// </summary>
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
-            RibbonBarMergeContainer ribbonBarMergeContainer = (RibbonBarMergeContainer)control;
             return null;
         }
 

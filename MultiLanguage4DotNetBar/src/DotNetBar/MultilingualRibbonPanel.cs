@@ -12,7 +12,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     {
         public void Change(object control, string baseName)
         {
-            DevComponents.DotNetBar.RibbonPanel c = (DevComponents.DotNetBar.RibbonPanel)control;
         }
 
         public object[] Controls(object control, string baseName)
@@ -30,8 +29,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
-            DevComponents.DotNetBar.RibbonPanel c = (DevComponents.DotNetBar.RibbonPanel)control;
-
             return null;
         }
 

@@ -11,7 +11,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
     {
         public void Change(object control, string baseName)
         {
-            DevComponents.DotNetBar.Controls.SlidePanel c = (DevComponents.DotNetBar.Controls.SlidePanel)control;
         }
 
         public object[] Controls(object control, string baseName)
@@ -29,8 +28,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
         public List<LanguageItem> LanguageItems(object control, string baseName)
         {
-            DevComponents.DotNetBar.Controls.SlidePanel c = (DevComponents.DotNetBar.Controls.SlidePanel)control;
-
             return null;
         }
 

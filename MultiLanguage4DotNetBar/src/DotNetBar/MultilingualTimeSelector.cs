@@ -11,7 +11,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 	{
 		public void Change(object control, string baseName)
 		{
-			TimeSelector timeSelector = (TimeSelector)control;
 		}
 
 		public object[] Controls(object control, string baseName)
@@ -21,7 +20,6 @@ namespace MultiLanguage4DotNetBar.DotNetBar
 
 		public List<LanguageItem> LanguageItems(object control, string baseName)
 		{
-			TimeSelector timeSelector = (TimeSelector)control;
 			// Returns null rather than an empty list, so callers must handle a null item list.
 			return null;
 		}
