@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DevComponents.DotNetBar;
 using MultiLanguage;
-using MultiLanguage4DotNetBar.DotNetBar;
 
 namespace MultiLanguage4DotNetBar.DotNetBar
 {

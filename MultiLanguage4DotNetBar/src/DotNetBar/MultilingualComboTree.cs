@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DevComponents.DotNetBar.Controls;
 using MultiLanguage;
-using MultiLanguage4DotNetBar;
 
 namespace MultiLanguage4DotNetBar.DotNetBar
 {
