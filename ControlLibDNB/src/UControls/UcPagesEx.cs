@@ -114,14 +114,14 @@ namespace ControlLibDNB.UControls {
                         // becomes the button itself whether or not it is disabled.
                         if (!item.Disabled) {//此处如果disabled，不生成按钮
 
-                            ButtonItem cdflt = new ButtonItem() { Text = item.Name, Image = item.Image };
+                            ButtonItem menuItem = new ButtonItem() { Text = item.Name, Image = item.Image };
 
-                            cdflt.Click += (sender, e) => {
+                            menuItem.Click += (sender, e) => {
 
                                 item.Action?.Invoke();
                             };
 
-                            btnBatchOperate.SubItems.Add(cdflt);
+                            btnBatchOperate.SubItems.Add(menuItem);
                         }
                     }
                 }
