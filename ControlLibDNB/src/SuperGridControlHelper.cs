@@ -91,7 +91,7 @@ namespace ControlLibDNB
             if (groupColumns != null && groupColumns.Length > 0)
             {
                 var columnCount = gpanel.Columns.Count;
-                List<GridColumn> goupColumns = new List<GridColumn>();
+                List<GridColumn> columnsToGroup = new List<GridColumn>();
                 // The grid's own column order sets the grouping levels, not the order of the
                 // array. With columns A, B and groupColumns {"B", "A"}, the grid groups by A first
                 // and then by B.
@@ -102,14 +102,14 @@ namespace ControlLibDNB
                     // column are ignored.
                     if (groupColumns.Contains(c.Name))
                     {
-                        goupColumns.Add(c);
+                        columnsToGroup.Add(c);
                         gpanel.Columns[i].Visible = false;
                     }
                 }
                 // SetGroup runs only when at least one name matched, so an array of unknown names
                 // leaves the grid ungrouped.
-                if (goupColumns.Count > 0)
-                    sgc.PrimaryGrid.SetGroup(goupColumns.ToArray());
+                if (columnsToGroup.Count > 0)
+                    sgc.PrimaryGrid.SetGroup(columnsToGroup.ToArray());
             }
 
             if (setBackground)
@@ -890,7 +890,7 @@ namespace ControlLibDNB
         public static List<T> GetCheckedRowTag<T>(SuperGridControl sgc)
         {
             // Tags of checked rows, cast to T. Rows with a null Tag are left out.
-            List<T> ids = new List<T>();
+            List<T> tags = new List<T>();
             try
             {
                 if (sgc.InvokeRequired)
@@ -910,7 +910,7 @@ namespace ControlLibDNB
                                         {
                                             // A Tag that cannot be cast to T is skipped on its
                                             // own, without stopping the scan of the other rows.
-                                            ids.Add((T)row.Tag);
+                                            tags.Add((T)row.Tag);
                                         }
                                         catch
                                         {
@@ -927,7 +927,7 @@ namespace ControlLibDNB
                                     {
                                         try
                                         {
-                                            ids.Add((T)row.Tag);
+                                            tags.Add((T)row.Tag);
                                         }
                                         catch
                                         {
@@ -951,7 +951,7 @@ namespace ControlLibDNB
                                 {
                                     try
                                     {
-                                        ids.Add((T)row.Tag);
+                                        tags.Add((T)row.Tag);
                                     }
                                     catch
                                     {
@@ -968,7 +968,7 @@ namespace ControlLibDNB
                                 {
                                     try
                                     {
-                                        ids.Add((T)row.Tag);
+                                        tags.Add((T)row.Tag);
                                     }
                                     catch
                                     {
@@ -984,7 +984,7 @@ namespace ControlLibDNB
 
             }
             // The list holds only the tags that were cast successfully, in display order.
-            return ids;
+            return tags;
         }
         /// <summary>
         /// 全选/取消全选
