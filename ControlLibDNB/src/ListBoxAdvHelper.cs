@@ -135,7 +135,7 @@ namespace ControlLibDNB
         /// <returns></returns>
         public static Dictionary<T, string> GetTagAndTextOfSelectedItems<T>(ListBoxAdv listBoxAdv)
         {
-            Dictionary<T, string> list = new Dictionary<T, string>();
+            Dictionary<T, string> tagTexts = new Dictionary<T, string>();
 
             for (int i = 0; i < listBoxAdv.Items.Count; i++)
             {
@@ -148,13 +148,13 @@ namespace ControlLibDNB
                         // Dictionary.Add throws on a repeated key; the catch keeps the first
                         // item's text and skips later items with an equal Tag, as well as null
                         // Tags.
-                        list.Add((T)item.Tag, item.Text);
+                        tagTexts.Add((T)item.Tag, item.Text);
                     }
                     catch { }
                 }
             }
 
-            return list;
+            return tagTexts;
         }
     }
 }
