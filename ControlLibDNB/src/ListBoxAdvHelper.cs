@@ -21,15 +21,13 @@ namespace ControlLibDNB
         /// <returns></returns>
         public static ListBoxItem NewItem(string text, object tag, bool isChecked, Image img = null)
         {
-            var item = new ListBoxItem()
+            return new ListBoxItem()
             {
                 Text = text,
                 Tag = tag,
                 Image = img,
                 CheckState = isChecked ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked
             };
-
-            return item;
         }
 
         /// <summary>

@@ -1170,10 +1170,7 @@ namespace ControlLibDNB
 
         public static void ChangeStyles(SuperGridControl sgc)
         {
-            // The padding is set on the object the default cell style returns, so the change is
-            // seen through that default style.
-            CellVisualStyle cpy = sgc.DefaultVisualStyles.CellStyles.Default;
-            cpy.Padding = new DevComponents.DotNetBar.SuperGrid.Style.Padding()
+            sgc.DefaultVisualStyles.CellStyles.Default.Padding = new DevComponents.DotNetBar.SuperGrid.Style.Padding()
             {
                 Left = 5,
                 Right = 5
