@@ -69,7 +69,7 @@ namespace ControlLibDNB
             // root-level node ends the recursion.
             if (node != null && node.Parent != null)
             {
-                bool isParentChange = true;
+                bool allSiblingsChecked = true;
                 // The parent becomes checked only when every sibling, including this node, is
                 // checked; one unchecked sibling clears it. An empty sibling collection cannot
                 // occur because the node itself is in it.
@@ -77,12 +77,12 @@ namespace ControlLibDNB
                 {
                     if (!item.Checked)
                     {
-                        isParentChange = false;
+                        allSiblingsChecked = false;
                         break;
                     }
                 }
 
-                if (isParentChange)
+                if (allSiblingsChecked)
                 {
                     node.Parent.Checked = true;
                     // Both branches recurse, so every ancestor is recomputed from its own children
