@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using DevComponents.DotNetBar.SuperGrid.Style;
 
 namespace ControlLibDNB
 {
