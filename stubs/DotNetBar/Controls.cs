@@ -127,7 +127,6 @@ namespace DevComponents.DotNetBar.Controls
     public class GroupPanel : GroupBox { }
     public class PageSlider : Panel { }
     public class PageSliderPage : Panel { }
-    public class PageNavigatorPage : Panel { }
     public class SlidePanel : Panel { }
     public class ProgressBarX : ProgressBar { }
     public class ReflectionLabel : Label { }
