@@ -71,7 +71,7 @@ namespace ChromeController
                     port = 5555;
                     break;
                 }
-                port = Random.Next(12345, 65535);
+                port = Random.Next(12345, IPEndPoint.MaxPort);
                 if (port == used_port) continue;
                 var addr = new IPEndPoint(IPAddress.Any, port);
                 try
@@ -347,7 +347,7 @@ namespace ChromeController
                             {
                                 MonitorLog("Monitor.Enter 1");
                                 Monitor.Enter(backCommand);
-                                backCommand.Result = JsonConvert.SerializeObject(new Result() { Id = backCommand.Id, State = 500 });
+                                backCommand.Result = JsonConvert.SerializeObject(new Result() { Id = backCommand.Id, State = ResultState.Fail });
                                 MonitorLog("Monitor.PulseAll 1");
                                 Monitor.PulseAll(backCommand);
                             }
@@ -371,7 +371,7 @@ namespace ChromeController
                                     WaitScanCommand = null;
                                     lock (backCommand)
                                     {
-                                        backCommand.Result = JsonConvert.SerializeObject(new Result() { Id = backCommand.Id, State = 408 });
+                                        backCommand.Result = JsonConvert.SerializeObject(new Result() { Id = backCommand.Id, State = ResultState.Timeout });
                                         Monitor.PulseAll(backCommand);
                                     }
                                 }
@@ -389,7 +389,7 @@ namespace ChromeController
                         {
                             WaitBackCommand = null;
                             backCommand.Result = JsonConvert.SerializeObject(new Result()
-                            { Id = backCommand.Id, State = 408 });
+                            { Id = backCommand.Id, State = ResultState.Timeout });
                             MonitorLog("Monitor.PulseAll 2");
                             Monitor.PulseAll(backCommand);
                         }
@@ -505,13 +505,13 @@ namespace ChromeController
                 }
             }
             var obj = JsonConvert.DeserializeObject<T>(cmd.Result);
-            if (obj.State == 408)
+            if (obj.State == ResultState.Timeout)
             {
                 Console.WriteLine("执行超时");
                 CheckAlert();
                 throw new TimeoutException("Command execution timeout.");
             }
-            if (obj.State == 500)
+            if (obj.State == ResultState.Fail)
             {
                 Console.WriteLine("执行失败");
                 CheckAlert();
