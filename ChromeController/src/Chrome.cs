@@ -1560,7 +1560,7 @@ namespace ChromeController
             int index = 0, string parent = null, bool allFrames = false, string frameInnerElementSelector = null, bool IsXpath = false, bool isRightClick = false)
         {
             var result = new BrowserResult();
-            string findItemName = "MouseClick" + Guid.NewGuid().ToString("N").Substring(0, 5).Substring(0, 5);
+            string findItemName = "MouseClick" + Guid.NewGuid().ToString("N").Substring(0, 5);
             var rName = FindControl(findItemName, selector, filters, index, parent, allFrames, frameInnerElementSelector, IsXpath).DataStr;
             if (!string.IsNullOrEmpty(rName) && rName.Equals(findItemName))
                 return ControlMouseClickOperate(rName, allFrames, isRightClick);
@@ -1609,9 +1609,9 @@ namespace ChromeController
                     Win32Control.Win32ActiveWindow(CurrentWindowPtr, 100);
                     //鼠标消息使用窗口客户区坐标
                     Win32Control.ScreenToClient(CurrentWindowPtr, ref point);
-                    Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, (int)(point.X) + ((int)(point.Y) << 16));
+                    Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, point.X + (point.Y << 16));
                     System.Threading.Thread.Sleep(100);
-                    Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONUP, 0, (int)(point.X) + ((int)(point.Y) << 16));
+                    Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONUP, 0, point.X + (point.Y << 16));
                     System.Threading.Thread.Sleep(100);
                     result.Success = true;
                 }
@@ -1709,9 +1709,9 @@ namespace ChromeController
                 }
 
                 System.Threading.Thread.Sleep(100);
-                Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, (int)(x) + ((int)(y) << 16));
+                Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, x + (y << 16));
                 System.Threading.Thread.Sleep(100);
-                Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONUP, 0, (int)(x) + ((int)(y) << 16));
+                Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONUP, 0, x + (y << 16));
                 System.Threading.Thread.Sleep(100);
                 result.Success = true;
             }
@@ -1882,7 +1882,7 @@ namespace ChromeController
                     point.X = Convert.ToInt32(rect.x + rect.width / 2);
                     point.Y = Convert.ToInt32(rect.y + rect.height / 2);
                 }
-                Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, (int)(point.X) + ((int)(point.Y) << 16));
+                Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, point.X + (point.Y << 16));
                 for (int i = 1; i < 100; i++)
                 {
                     int movex = (MovePoint.X / 100) * i <= 0 ? point.X + 1 : ((MovePoint.X / 100) * i + point.X);
@@ -1981,7 +1981,7 @@ namespace ChromeController
                 MovePoint.X = point.X - Convert.ToInt32(dtec.x + dtec.width / 2);
                 MovePoint.Y = point.Y - Convert.ToInt32(dtec.y + dtec.height / 2);
 
-                Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, (int)(point.X) + ((int)(point.Y) << 16));
+                Win32Control.PostMessage(CurrentWindowPtr, Win32Control.WM_LBUTTONDOWN, 0, point.X + (point.Y << 16));
                 for (int i = 1; i < 100; i++)
                 {
                     int movex = point.X - (Convert.ToDouble(MovePoint.X / 100) * i <= 0 ? 1 : Convert.ToInt32(Convert.ToDouble(MovePoint.X / 100) * i));
