@@ -1278,7 +1278,7 @@ namespace ChromeController
             string result = string.Empty;
             if (!string.IsNullOrEmpty(name))
             {
-                bool forexit = LoopRunFunction(() =>
+                LoopRunFunction(() =>
                 {
                     result = FindControl(name, selector, filters, index, parent, allFrames, frameInnerElementSelector, IsXpath).DataStr;
                     if (!string.IsNullOrEmpty(result) && result.Equals(name)) return true;
@@ -2754,12 +2754,11 @@ namespace ChromeController
                     TheKey = key,
                     TheValue = value
                 };
-                var r = Execute<Result>(cmd);
-                var ret = new BrowserResult()
+                Execute<Result>(cmd);
+                return new BrowserResult()
                 {
                     Success = true
                 };
-                return ret;
             }
             catch (Exception ex)
             {
@@ -2784,12 +2783,11 @@ namespace ChromeController
                     TheKey = key,
                 };
                 var r = Execute<JsResult>(cmd);
-                var ret = new BrowserResult()
+                return new BrowserResult()
                 {
                     Success = true,
                     Data = r.Data
                 };
-                return ret;
             }
             catch (Exception ex)
             {
@@ -2811,12 +2809,11 @@ namespace ChromeController
                     Name = "GetAllFrames"
                 };
                 var r = Execute<JsResult>(cmd);
-                var ret = new BrowserResult()
+                return new BrowserResult()
                 {
                     Success = true,
                     Data = r.Data
                 };
-                return ret;
             }
             catch (Exception ex)
             {
@@ -2897,7 +2894,7 @@ namespace ChromeController
                     SettingType = type,
                     SettingValue = value
                 };
-                var r = Execute<JsResult>(cmd);
+                Execute<JsResult>(cmd);
                 result.Success = true;
             }
             catch (Exception ex)
@@ -2924,7 +2921,7 @@ namespace ChromeController
                     username = username,
                     password = password
                 };
-                var r = Execute<JsResult>(cmd);
+                Execute<JsResult>(cmd);
                 result.Success = true;
             }
             catch (Exception ex)
