@@ -195,7 +195,7 @@ namespace ChromeController
                 }
                 Console.WriteLine("浏览器启动参数：" + arguments);
                 var process = BrowserProcess = Process.Start(browser_path, arguments);
-                int temppid = 0;
+                int browserWindow = 0;
                 int time_out = 3000;
                 if (isDeviceMode)
                     time_out = 6000;
@@ -213,7 +213,7 @@ namespace ChromeController
                         }
                         if (process.MainWindowHandle != IntPtr.Zero)
                         {
-                            temppid = process.MainWindowHandle.ToInt32();
+                            browserWindow = process.MainWindowHandle.ToInt32();
                             break;
                         }
                     }
@@ -224,24 +224,24 @@ namespace ChromeController
                     Thread.Sleep(10);
                 }
 
-                if (temppid > 0 && isDeviceMode && !devtools_listener_turnon)
+                if (browserWindow > 0 && isDeviceMode && !devtools_listener_turnon)
                 {
                     var _windowVisable_thread = new Thread(() =>
                     {
-                        int tempint = 0;
+                        int mainWindow = 0;
                         while (true)
                         {
                             if (StopAllThreads) return;
                             try
                             {
-                                tempint = System.Diagnostics.Process.GetProcessById(process.Id).MainWindowHandle.ToInt32();
-                                if (tempint != temppid)
+                                mainWindow = System.Diagnostics.Process.GetProcessById(process.Id).MainWindowHandle.ToInt32();
+                                if (mainWindow != browserWindow)
                                 {
                                     byte[] name = new byte[1024];
-                                    int nLn = BrowserController.Utils.Win32Control.GetWindowText(new IntPtr(tempint), name, 1024);
+                                    int nLn = BrowserController.Utils.Win32Control.GetWindowText(new IntPtr(mainWindow), name, 1024);
                                     string linkName = Encoding.Default.GetString(name, 0, nLn);
                                     if (!string.IsNullOrEmpty(linkName) && linkName.ToUpper().Contains("DEVTOOLS -"))
-                                        BrowserController.Utils.Win32Control.ShowWindow(new IntPtr(tempint), 0);
+                                        BrowserController.Utils.Win32Control.ShowWindow(new IntPtr(mainWindow), 0);
                                 }
                             }
                             catch
@@ -254,7 +254,7 @@ namespace ChromeController
                     { IsBackground = true };
                     _windowVisable_thread.Start();
                 }
-                if (temppid > 0)
+                if (browserWindow > 0)
                 {
                     result.Success = true;
                     CurrentWindowPtr = BrowserProcess.MainWindowHandle;
