@@ -2991,8 +2991,8 @@ namespace ChromeController
             Win32Control.GetWindowTextW(PW, title, title.Capacity);//获取句柄对应的窗口标题
             string _title = title.ToString();
             Win32Control.GetClassNameW(PW, title, title.Capacity);//获取句柄对应的窗口类型
-            string _title2 = title.ToString();
-            if ((_title.IndexOf(Title) >= 0 || _title2.IndexOf(Title) >= 0) && !GlobalWindowPtrList.Contains(PW)
+            string _className = title.ToString();
+            if ((_title.IndexOf(Title) >= 0 || _className.IndexOf(Title) >= 0) && !GlobalWindowPtrList.Contains(PW)
                 && !BrowserProcess.MainWindowHandle.Equals(PW))
             {
                 WindowPtrList.Add(new WindowPtr() { Title = Title, Url = Url, Handle = PW });
@@ -3017,8 +3017,8 @@ namespace ChromeController
             Win32Control.GetWindowTextW(PW, title, title.Capacity);//获取句柄对应的窗口标题
             string _title = title.ToString();
             Win32Control.GetClassNameW(PW, title, title.Capacity);//获取句柄对应的窗口类型
-            string _title2 = title.ToString();
-            if ((_title.IndexOf(Title) >= 0 || _title2.IndexOf(Title) >= 0) && !GlobalWindowPtrList.Contains(PW)
+            string _className = title.ToString();
+            if ((_title.IndexOf(Title) >= 0 || _className.IndexOf(Title) >= 0) && !GlobalWindowPtrList.Contains(PW)
                 && !BrowserProcess.MainWindowHandle.Equals(PW))
             {
                 WindowPtrList.Add(new WindowPtr() { Title = Title, Url = Url, Handle = PW });
