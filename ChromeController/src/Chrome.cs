@@ -1767,7 +1767,7 @@ namespace ChromeController
             try
             {
                 if (Win32Control.IsIconic(CurrentWindowPtr) == 1)
-                    Win32Control.ShowWindow(CurrentWindowPtr, 9);
+                    Win32Control.ShowWindow(CurrentWindowPtr, Win32Control.SW_RESTORE);
                 Win32Control.SetForegroundWindow(CurrentWindowPtr);
                 Win32Control.SetActiveWindow(CurrentWindowPtr);
                 System.Threading.Thread.Sleep(500);
@@ -1857,7 +1857,7 @@ namespace ChromeController
             try
             {
                 if (Win32Control.IsIconic(CurrentWindowPtr) == 1)
-                    Win32Control.ShowWindow(CurrentWindowPtr, 9);
+                    Win32Control.ShowWindow(CurrentWindowPtr, Win32Control.SW_RESTORE);
                 Win32Control.SetForegroundWindow(CurrentWindowPtr);
                 Win32Control.SetActiveWindow(CurrentWindowPtr);
                 System.Threading.Thread.Sleep(500);
@@ -1949,7 +1949,7 @@ namespace ChromeController
             try
             {
                 if (Win32Control.IsIconic(CurrentWindowPtr) == 1)
-                    Win32Control.ShowWindow(CurrentWindowPtr, 9);
+                    Win32Control.ShowWindow(CurrentWindowPtr, Win32Control.SW_RESTORE);
                 Win32Control.SetForegroundWindow(CurrentWindowPtr);
                 Win32Control.SetActiveWindow(CurrentWindowPtr);
                 System.Threading.Thread.Sleep(500);

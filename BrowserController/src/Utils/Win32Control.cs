@@ -17,7 +17,7 @@ namespace BrowserController.Utils
         public const int MOUSEEVENTF_LEFTUP = 0x0004;
         public const int MOUSEEVENTF_RIGHTDOWN = 0x0008;
         public const int MOUSEEVENTF_RIGHTUP = 0x0010;
-        private const int SW_RESTORE = 9;
+        public const int SW_RESTORE = 9;
 
         public delegate bool CallBack(int hwnd, int lParam);
         public delegate bool NewCallBack(IntPtr hwnd, int lParam);
