@@ -172,7 +172,7 @@ namespace ControlLibDNB.UControls
         public void SetGroups(List<string> groups = null)
         {
             // Turning the flag off keeps the Clear/Add/select steps below from firing reloads
-            // through cbbGroups_SelectedIndexChanged. The finally block sets it back to true in
+            // through cbbListFilter_SelectedIndexChanged. The finally block sets it back to true in
             // every case, so refreshes are enabled after this returns.
             isInitialized = false;
             try
@@ -348,7 +348,7 @@ namespace ControlLibDNB.UControls
             }
         }
 
-        private void cbbGroups_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbbListFilter_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cbbListFilter1.SelectedIndex > -1)
             {
@@ -670,7 +670,7 @@ namespace ControlLibDNB.UControls
             this.cbbListFilter1.Size = new System.Drawing.Size(149, 24);
             this.cbbListFilter1.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
             this.cbbListFilter1.TabIndex = 20;
-            this.cbbListFilter1.SelectedIndexChanged += new System.EventHandler(this.cbbGroups_SelectedIndexChanged);
+            this.cbbListFilter1.SelectedIndexChanged += new System.EventHandler(this.cbbListFilter_SelectedIndexChanged);
             // 
             // labListFilter1
             // 
@@ -758,7 +758,7 @@ namespace ControlLibDNB.UControls
             this.cbbListFilter2.Size = new System.Drawing.Size(89, 24);
             this.cbbListFilter2.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
             this.cbbListFilter2.TabIndex = 20;
-            this.cbbListFilter2.SelectedIndexChanged += new System.EventHandler(this.cbbGroups_SelectedIndexChanged);
+            this.cbbListFilter2.SelectedIndexChanged += new System.EventHandler(this.cbbListFilter_SelectedIndexChanged);
             // 
             // labListFilter2
             // 
